@@ -4,9 +4,6 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Drawing;
 
-// import the DBasicLanguage namespace
-using DBasicLanguage;
-using DR = DBasicLanguage.UserDefinedFunction.DelegateReflection;
 using Dbasic.EnhancedControls;
 public partial class b4p : Form
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Microsoft.WindowsCE.Forms;
-using ListView = Dbasic.EnhancedControls.CEnhancedListView;
 
 namespace Dbasic {
 public partial class b4p {

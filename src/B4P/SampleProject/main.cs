@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Microsoft.WindowsCE.Forms;
-using Dbasic.BV;
 namespace Dbasic
 {
     public partial class b4p 

@@ -85,6 +85,13 @@ namespace Dbasic
 		public System.String sender = "";
 		/// <summary>A hashtable of streams opened during runtime</summary>
 		public System.Collections.Hashtable htStreams = new Hashtable();
+		/// <summary>The culture that numbers are written and parsed with</summary>
+		public static System.Globalization.CultureInfo cul = System.Globalization.CultureInfo.InvariantCulture;
+		/// <summary>The delegates that the Subs are registered with</summary>
+		public delegate string del0();
+		public delegate string del1(string a);
+		public delegate string del2(string a, string b);
+		public delegate string del3(string a, string b, string c);
 		//
 		//-----------------------
 		//
@@ -394,6 +401,8 @@ namespace Dbasic
 				this.tdRunning = System.Threading.Thread.CurrentThread;
 				this.b4pdir = System.IO.Path.GetDirectoryName( System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase );
 				this.cPPC = "true";
+				if( this.b4pdir.StartsWith("file:/") )
+					this.b4pdir = "file:\\" + this.b4pdir.Substring(5);
 				if( this.b4pdir.StartsWith("file:\\") ) {
 					this.b4pdir = this.b4pdir.Remove(0, 6);
 					if( System.Environment.OSVersion.Platform != System.PlatformID.WinCE )
