@@ -78,8 +78,6 @@ namespace Dbasic.EnhancedControls
 			this.b = b;
 			graphics = Graphics.FromImage(bitmap);
 			ClientSize = new Size(240, 270);
-			FormBorderStyle = FormBorderStyle.FixedSingle;
-			MaximizeBox = false;
 			BackgroundImage = bitmap;
 			BackgroundImageLayout = ImageLayout.None;
 		}

@@ -13,11 +13,11 @@ namespace System
 		/// <summary>The version of the running runtime</summary>
 		public string NetVersion { get { return Environment.Version.ToString(); } }
 
-		/// <summary>The device's Today screen: the program's windows are minimized</summary>
+		/// <summary>The device's Today screen comes over the program: its windows are hidden</summary>
 		public void ShowTodayScreen()
 		{
-			foreach (Form form in Application.OpenForms)
-				form.WindowState = FormWindowState.Minimized;
+			foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
+				form.Hide();
 		}
 
 		public void BackLightOn() { backLight = true; }

@@ -43,8 +43,11 @@ namespace Mokusei.Tests
 		static b4p FindApp()
 		{
 			foreach (Form f in Application.OpenForms)
-				if (f is CEnhancedForm)
-					return (b4p)typeof(CEnhancedForm).GetField("b", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+				if (f is CEnhancedForm) {
+					b4p app = (b4p)typeof(CEnhancedForm).GetField("b", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+					if (!app.quitFlag)
+						return app;
+				}
 			return null;
 		}
 

@@ -16,7 +16,27 @@ namespace Mokusei.Tests
 				Assert.Equal("Mokusei", p.Ui(() => p.App.mainForm.Text));
 				Assert.Equal(DateTime.Now.Ticks, double.Parse(p.Var("lnow")), 6e8);
 				Assert.Equal(Color.FromArgb(-10496).ToArgb(), p.Pixel("frmgalilean", 120, 130).ToArgb());
+				Assert.True(p.Count("frmgalilean", new Rectangle(5, 45, 70, 30), Color.Black) < 70 * 30 - 50);
+				Assert.Equal(Program.Folder, p.App.b4pdir);
+				Assert.Equal("false", p.Ui(() => p.Get<string>("cPPC")));
+				Assert.InRange(double.Parse(p.Var("r_sun")), 0.983, 1.017);
+				Assert.InRange(double.Parse(p.Var("r_p")), 4.95, 5.46);
 			}
+		}
+
+		[Fact]
+		public void AnErrorAsksToContinueAndNoEndsTheProgram()
+		{
+			DataWindowTests.WithBrowser("/nonexistent/browser.exe", () => {
+				using (Program p = Program.Start()) {
+					p.ClickLater("mnugmdss");
+					Assert.StartsWith("An error occurred on sub __main_mnugmdss_click.", p.Answer("Basic4ppc", "Yes"));
+					Assert.False(p.Ended(1));
+					p.ClickLater("mnugmdss");
+					p.Answer("Basic4ppc", "No");
+					Assert.True(p.Ended());
+				}
+			});
 		}
 	}
 }
