@@ -375,7 +375,7 @@ namespace Dbasic
 	//#PID:__main_buttprev_click#
 			try{
 				__main_labanime.Left=(int)(__main_buttprev.Left);
-				var__main_interval=(0-(var__main_interval==""?0d:double.Parse(var__main_interval,  cul))).ToString(cul);
+				var__main_interval=(0-Math.Abs(var__main_interval==""?0d:double.Parse(var__main_interval,  cul))).ToString(cul);
 				__main_timer1.Enabled=bool.Parse("true".ToLower(cul));
 				return "";
 			}catch(Exception ex){ShowError(ex,"__main_buttprev_click");

@@ -168,6 +168,8 @@ namespace Mokusei.Tests
 				Assert.Equal(paused, N(p.Var("lnow")));
 				p.Click("buttprev");
 				Assert.Equal(p.Ui(() => p.Get<Control>("__main_buttprev").Left), p.Ui(() => p.Get<Control>("__main_labanime").Left));
+				p.Click("buttprev");
+				Assert.Equal(-1.8e10, N(p.Var("interval")));
 				Program.Wait(() => N(p.Var("lnow")) < paused - 1.8e10);
 				p.Click("buttstop");
 				Assert.False(p.Ui(() => timer.Enabled));
