@@ -98,7 +98,7 @@ namespace Mokusei.Tests
 				Assert.True(NotBlack(p, "frmgalileanearth", new Rectangle(0, 145, 240, 115)) > 500);
 				p.Ui(() => p.Set("var__main_lnow", "0"));
 				p.Click("mnuupdateearth");
-				Assert.Equal(DateTime.Now.Ticks, double.Parse(p.Var("lnow")), 5e6);
+				Assert.Equal(DateTime.Now.Ticks, Program.N(p.Var("lnow")), 5e6);
 			}
 		}
 
@@ -109,14 +109,14 @@ namespace Mokusei.Tests
 				p.Click("mnugmchart");
 				Shown(p, "frmgmmap");
 				Assert.Equal(Placeholder.ToArgb(), p.Pixel("frmgmmap", 60, 60).ToArgb());
-				int meridian = (int)(240 - 0.6667 * double.Parse(p.Var("sl")) * 180 / Math.PI);
+				int meridian = (int)(240 - 0.6667 * Program.N(p.Var("sl")) * 180 / Math.PI);
 				if (meridian >= 0 && meridian < 240)
 					Assert.Equal(Color.FromArgb(-16743936).ToArgb(), p.Pixel("frmgmmap", meridian, 200).ToArgb());
 				Assert.True(p.Count("frmgmmap", new Rectangle(0, 160, 240, 110), Color.FromArgb(-10496)) > 20);
 				Assert.True(p.Count("frmgmmap", new Rectangle(0, 160, 240, 110), Color.FromArgb(-3750970)) > 20);
 				p.Ui(() => p.Set("var__main_lnow", "0"));
 				p.Click("mnuupdatemap");
-				Assert.Equal(DateTime.Now.Ticks, double.Parse(p.Var("lnow")), 5e6);
+				Assert.Equal(DateTime.Now.Ticks, Program.N(p.Var("lnow")), 5e6);
 			}
 		}
 
@@ -151,8 +151,8 @@ namespace Mokusei.Tests
 				using (Program p = Program.Start()) {
 					p.Click("mnugmdss");
 					Program.Wait(() => File.Exists(received) && File.ReadAllText(received).Length > 0);
-					string ra = (double.Parse(p.Var("raz")) * 57.2957795130824).ToString(System.Globalization.CultureInfo.InvariantCulture);
-					string dec = (double.Parse(p.Var("dez")) * 57.2957795130824).ToString(System.Globalization.CultureInfo.InvariantCulture);
+					string ra = (Program.N(p.Var("raz")) * 57.2957795130824).ToString(Program.Inv);
+					string dec = (Program.N(p.Var("dez")) * 57.2957795130824).ToString(Program.Inv);
 					string url = File.ReadAllText(received).Trim();
 					Assert.StartsWith("http://skyview.gsfc.nasa.gov/cgi-bin/images?Survey=DSS2IR&Equinox=" + DateTime.Now.Year + ".", url);
 					Assert.Contains("&Position=" + ra + "," + dec + "&", url);

@@ -33,13 +33,13 @@ namespace Mokusei.Tests
 				Assert.Equal(new[] { "Parameter", "Value" }, Headers(p, "lv1"));
 				Assert.Equal(Parameters, Column(p, "lv1", 0));
 				string[] values = Column(p, "lv1", 1);
-				Assert.Equal(DateTime.Now.ToString("dd/MM/yyyy"), values[0]);
+				Assert.Equal(DateTime.Now.ToString("dd/MM/yyyy", Program.Inv), values[0]);
 				Assert.Matches(@"^\d\dh\d\dm\d\ds$", values[3]);
 				Assert.Matches(@"^[+-]\d\d°\d\d'\d\d""$", values[4]);
-				Assert.InRange(double.Parse(values[9].Replace(" AU", "")), 4.95, 5.46);
+				Assert.InRange(Program.N(values[9].Replace(" AU", "")), 4.95, 5.46);
 				p.Close("frmgalileanephem");
 				Program.Wait(() => !p.Ui(() => p.Get<Form>("__main_frmgalileanephem").Visible));
-				Assert.Equal(DateTime.Now.Ticks, double.Parse(p.Var("lnow")), 5e6);
+				Assert.Equal(DateTime.Now.Ticks, Program.N(p.Var("lnow")), 5e6);
 				p.Click("mnugmephem");
 				Assert.Equal(new[] { "Parameter", "Value" }, Headers(p, "lv1"));
 				Assert.Equal(21, p.Ui(() => List(p, "lv1").Items.Count));
@@ -56,8 +56,8 @@ namespace Mokusei.Tests
 				Assert.Equal(new[] { "Day", "RA", "Dec", "Distance", "Mag", "Size", "Elong" }, Headers(p, "lv2"));
 				string[] days = Column(p, "lv2", 0);
 				Assert.Equal(31, days.Length);
-				Assert.Equal(DateTime.Now.AddDays(-15).ToString("dd/MM"), days[0]);
-				Assert.Equal(DateTime.Now.ToString("dd/MM"), days[15]);
+				Assert.Equal(DateTime.Now.AddDays(-15).ToString("dd/MM", Program.Inv), days[0]);
+				Assert.Equal(DateTime.Now.ToString("dd/MM", Program.Inv), days[15]);
 				Assert.Equal(15, p.Ui(() => List(p, "lv2").SelectedIndices[0]));
 				ListViewItem first = p.Ui(() => List(p, "lv2").Items[0]);
 				p.Click("mnuephemcurrent");
@@ -84,8 +84,8 @@ namespace Mokusei.Tests
 				p.Click("mnuephemdetails");
 				DateTime day = DateTime.Now.AddDays(-5);
 				Assert.True(p.Ui(() => List(p, "lv1").Visible));
-				Assert.Equal(day.ToString("dd/MM/yyyy"), Column(p, "lv1", 1)[0]);
-				Assert.StartsWith(" " + day.ToString("dd/MM/yyyy"), p.Ui(() => p.Get<Control>("__main_labephem").Text));
+				Assert.Equal(day.ToString("dd/MM/yyyy", Program.Inv), Column(p, "lv1", 1)[0]);
+				Assert.StartsWith(" " + day.ToString("dd/MM/yyyy", Program.Inv), p.Ui(() => p.Get<Control>("__main_labephem").Text));
 				Assert.EndsWith("[LT]", p.Ui(() => p.Get<Control>("__main_labephem").Text));
 			}
 		}
@@ -98,12 +98,12 @@ namespace Mokusei.Tests
 				p.ClickLater("mnuephemsave");
 				string text = p.Answer(" Data saved for Excel", "OK");
 				string file = text.Substring("Saved as\r\n".Length);
-				Assert.Equal(Program.Folder + "\\" + double.Parse(p.Var("jd")).ToString("F5") + ".csv", file);
+				Assert.Equal(Program.Folder + "\\" + Program.N(p.Var("jd")).ToString("F5", Program.Inv) + ".csv", file);
 				string[] lines = File.ReadAllLines(file);
 				File.Delete(file);
 				Assert.Equal(22, lines.Length);
 				Assert.Equal("Parameter,Value", lines[0]);
-				Assert.Equal("Date," + DateTime.Now.ToString("dd/MM/yyyy"), lines[1]);
+				Assert.Equal("Date," + DateTime.Now.ToString("dd/MM/yyyy", Program.Inv), lines[1]);
 				p.Click("mnuephemmonthly");
 				p.ClickLater("mnuephemsave");
 				file = p.Answer(" Data saved for Excel", "OK").Substring("Saved as\r\n".Length);

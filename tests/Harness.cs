@@ -17,6 +17,8 @@ namespace Mokusei.Tests
 	{
 		public static readonly string Folder = Path.GetDirectoryName(typeof(b4p).Assembly.Location);
 		public static readonly string Ini = Path.Combine(Folder, "mokusei.ini");
+		public static readonly System.Globalization.CultureInfo Inv = System.Globalization.CultureInfo.InvariantCulture;
+		public static double N(string s) { return double.Parse(s, Inv); }
 		public b4p App;
 		Thread thread;
 

@@ -9,22 +9,20 @@ namespace Mokusei.Tests
 {
 	public class MainWindowTests
 	{
-		static double N(string s) { return double.Parse(s, System.Globalization.CultureInfo.InvariantCulture); }
-
 		static PointF Moon(Program p, int moon)
 		{
 			string[,] xy = p.Ui(() => (string[,])p.Get<string[,]>("var__main_xy").Clone());
-			return new PointF((float)N(xy[moon, 1]), (float)N(xy[moon, 2]));
+			return new PointF((float)Program.N(xy[moon, 1]), (float)Program.N(xy[moon, 2]));
 		}
 
 		[Fact]
 		public void UpdateRecomputesForThePresent()
 		{
 			using (Program p = Program.Start()) {
-				double before = N(p.Var("lnow"));
+				double before = Program.N(p.Var("lnow"));
 				Thread.Sleep(1200);
 				p.Click("buttgmnow");
-				double after = N(p.Var("lnow"));
+				double after = Program.N(p.Var("lnow"));
 				Assert.True(after - before >= 1.2e7);
 				Assert.Equal(DateTime.Now.Ticks, after, 5e6);
 			}
@@ -37,7 +35,7 @@ namespace Mokusei.Tests
 				p.Click("buttgmedge");
 				Assert.Equal("false", p.Var("orbit"));
 				Assert.True(p.Ui(() => p.Get<Control>("__main_buttgmbin").Enabled && p.Get<Control>("__main_buttgmtilt").Enabled));
-				double rot = N(p.Var("rot"));
+				double rot = Program.N(p.Var("rot"));
 				for (int moon = 1; moon <= 4; moon++) {
 					PointF m = Moon(p, moon);
 					Assert.InRange(-(m.X - 120) * Math.Sin(rot) - (m.Y - 130) * Math.Cos(rot), -8, 8);
@@ -47,7 +45,7 @@ namespace Mokusei.Tests
 				string[] rd = p.Ui(() => p.Get<string[]>("var__main_rd"));
 				for (int moon = 1; moon <= 4; moon++) {
 					PointF m = Moon(p, moon);
-					Assert.Equal(N(rd[moon]) * 2.5, Math.Sqrt((m.X - 120) * (m.X - 120) + (m.Y - 130) * (m.Y - 130)), 1);
+					Assert.Equal(Program.N(rd[moon]) * 2.5, Math.Sqrt((m.X - 120) * (m.X - 120) + (m.Y - 130) * (m.Y - 130)), 1);
 				}
 			}
 		}
@@ -156,24 +154,24 @@ namespace Mokusei.Tests
 			using (Program p = Program.Start()) {
 				System.Windows.Forms.Timer timer = p.Get<System.Windows.Forms.Timer>("__main_timer1");
 				Assert.Equal(500, p.Ui(() => timer.Interval));
-				double start = N(p.Var("lnow"));
+				double start = Program.N(p.Var("lnow"));
 				p.Click("buttnext");
-				Program.Wait(() => N(p.Var("lnow")) > start + 3.6e10);
-				Assert.Equal(0, (N(p.Var("lnow")) - N(p.Var("stepdate"))));
-				Assert.Equal(1.8e10, N(p.Var("interval")));
+				Program.Wait(() => Program.N(p.Var("lnow")) > start + 3.6e10);
+				Assert.Equal(0, (Program.N(p.Var("lnow")) - Program.N(p.Var("stepdate"))));
+				Assert.Equal(1.8e10, Program.N(p.Var("interval")));
 				Assert.True(p.Count("frmgalilean", new Rectangle(5, 75, 60, 12), Color.FromArgb(-65536)) > 0);
 				p.Click("buttpause");
-				double paused = N(p.Var("lnow"));
+				double paused = Program.N(p.Var("lnow"));
 				Thread.Sleep(1200);
-				Assert.Equal(paused, N(p.Var("lnow")));
+				Assert.Equal(paused, Program.N(p.Var("lnow")));
 				p.Click("buttprev");
 				Assert.Equal(p.Ui(() => p.Get<Control>("__main_buttprev").Left), p.Ui(() => p.Get<Control>("__main_labanime").Left));
 				p.Click("buttprev");
-				Assert.Equal(-1.8e10, N(p.Var("interval")));
-				Program.Wait(() => N(p.Var("lnow")) < paused - 1.8e10);
+				Assert.Equal(-1.8e10, Program.N(p.Var("interval")));
+				Program.Wait(() => Program.N(p.Var("lnow")) < paused - 1.8e10);
 				p.Click("buttstop");
 				Assert.False(p.Ui(() => timer.Enabled));
-				Assert.Equal(DateTime.Now.Ticks, N(p.Var("lnow")), 5e6);
+				Assert.Equal(DateTime.Now.Ticks, Program.N(p.Var("lnow")), 5e6);
 			}
 		}
 	}

@@ -9,8 +9,6 @@ namespace Mokusei.Tests
 {
 	public class SettingsTests
 	{
-		static double N(string s) { return double.Parse(s, System.Globalization.CultureInfo.InvariantCulture); }
-
 		static DateTimePicker Picker(Program p) { return p.Ui(() => p.Get<Form>("__main_frmgmset").Controls.OfType<DateTimePicker>().Single()); }
 
 		[Fact]
@@ -26,11 +24,11 @@ namespace Mokusei.Tests
 				p.Ui(() => picker.Value = picked);
 				p.Ui(() => p.Get<ComboBox>("__main_cmbgmincrement").SelectedIndex = 3);
 				p.Ui(() => p.Get<ComboBox>("__main_cmbgminterval").SelectedIndex = 1);
-				Assert.Equal(7.2e10, N(p.Var("interval")));
+				Assert.Equal(7.2e10, Program.N(p.Var("interval")));
 				Assert.Equal(1000, p.Ui(() => p.Get<Timer>("__main_timer1").Interval));
 				p.Close("frmgmset");
 				Program.Wait(() => !p.Ui(() => set.Visible));
-				Assert.Equal(picked.Ticks, N(p.Var("lnow")));
+				Assert.Equal(picked.Ticks, Program.N(p.Var("lnow")));
 				string[] loc = p.Ui(() => p.Get<string[]>("var__main_loc"));
 				Assert.Equal("3", loc[10]);
 				Assert.Equal("1", loc[11]);
@@ -75,9 +73,9 @@ namespace Mokusei.Tests
 				p.Close("frmgmlocation");
 				Program.Wait(() => p.Var("grs") == "120");
 				Assert.Equal(new[] { "1", "5", "30", "0", "1", "33", "0", "0", "-3", "1", "0", "0", "120" }, p.Ui(() => p.Get<string[]>("var__main_loc")).Take(13));
-				Assert.Equal(-5.5, N(p.Var("gl")) * 180 / Math.PI, 6);
-				Assert.Equal(-33, N(p.Var("gb")) * 180 / Math.PI, 6);
-				Assert.Equal(-2.0 / 24, N(p.Var("deltat")), 9);
+				Assert.Equal(-5.5, Program.N(p.Var("gl")) * 180 / Math.PI, 6);
+				Assert.Equal(-33, Program.N(p.Var("gb")) * 180 / Math.PI, 6);
+				Assert.Equal(-2.0 / 24, Program.N(p.Var("deltat")), 9);
 			}
 		}
 
@@ -86,7 +84,7 @@ namespace Mokusei.Tests
 		{
 			using (Program p = Program.Start(null)) {
 				Assert.True(p.Ui(() => p.Get<Form>("__main_frmgmlocation").Visible));
-				Assert.Equal(TimeZoneInfo.Local.GetUtcOffset(DateTime.Now).Hours, N(p.Ui(() => p.Get<TextBox>("__main_txtzt").Text)));
+				Assert.Equal(DateTime.Now.ToString("zzz", Program.Inv).Replace(":", "."), p.Ui(() => p.Get<TextBox>("__main_txtzt").Text));
 				p.Ui(() => {
 					p.Get<NumericUpDown>("__main_numlondeg").Value = 139;
 					p.Get<NumericUpDown>("__main_numlatdeg").Value = 35;
@@ -114,7 +112,7 @@ namespace Mokusei.Tests
 				Assert.Equal("9", p.Ui(() => p.Get<TextBox>("__main_txtzt").Text));
 				Assert.Equal(2, p.Ui(() => p.Get<ComboBox>("__main_cmbgminterval").SelectedIndex));
 				Assert.Equal(1500, p.Ui(() => p.Get<Timer>("__main_timer1").Interval));
-				Assert.Equal(35 + 41 / 60.0, N(p.Var("gb")) * 180 / Math.PI, 6);
+				Assert.Equal(35 + 41 / 60.0, Program.N(p.Var("gb")) * 180 / Math.PI, 6);
 			}
 		}
 	}

@@ -14,13 +14,13 @@ namespace Mokusei.Tests
 			using (Program p = Program.Start()) {
 				Assert.Equal("The Galilean Moons", p.Ui(() => p.Get<CEnhancedImageButton>("__main_imagebutton118").Text));
 				Assert.Equal("Mokusei", p.Ui(() => p.App.mainForm.Text));
-				Assert.Equal(DateTime.Now.Ticks, double.Parse(p.Var("lnow")), 6e8);
+				Assert.Equal(DateTime.Now.Ticks, Program.N(p.Var("lnow")), 6e8);
 				Assert.Equal(Color.FromArgb(-10496).ToArgb(), p.Pixel("frmgalilean", 120, 130).ToArgb());
 				Assert.True(p.Count("frmgalilean", new Rectangle(5, 45, 70, 30), Color.Black) < 70 * 30 - 50);
 				Assert.Equal(Program.Folder, p.App.b4pdir);
 				Assert.Equal("false", p.Ui(() => p.Get<string>("cPPC")));
-				Assert.InRange(double.Parse(p.Var("r_sun")), 0.983, 1.017);
-				Assert.InRange(double.Parse(p.Var("r_p")), 4.95, 5.46);
+				Assert.InRange(Program.N(p.Var("r_sun")), 0.983, 1.017);
+				Assert.InRange(Program.N(p.Var("r_p")), 4.95, 5.46);
 			}
 		}
 
