@@ -82,6 +82,13 @@ namespace Dbasic.EnhancedControls
 			BackgroundImageLayout = ImageLayout.None;
 		}
 
+		/// <summary>The menu bar's height is known once the window exists: the 240 x 270 area lies below it</summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			ClientSize = new Size(240, 270);
+			base.OnLoad(e);
+		}
+
 		public void AddEvents()
 		{
 			KeyPreview = true;

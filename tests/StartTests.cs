@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Windows.Forms;
 using Dbasic.EnhancedControls;
 using Xunit;
 
@@ -21,6 +22,20 @@ namespace Mokusei.Tests
 				Assert.Equal("false", p.Ui(() => p.Get<string>("cPPC")));
 				Assert.InRange(Program.N(p.Var("r_sun")), 0.983, 1.017);
 				Assert.InRange(Program.N(p.Var("r_p")), 4.95, 5.46);
+			}
+		}
+
+		[Fact]
+		public void WindowsWithAMenuShowTheWholeAreaBelowIt()
+		{
+			using (Program p = Program.Start()) {
+				string[,] windows = { { "", "frmgalilean" }, { "mnugmephem", "frmgalileanephem" }, { "mnugmearth", "frmgalileanearth" }, { "mnugmchart", "frmgmmap" } };
+				for (int i = 0; i < 4; i++) {
+					if (windows[i, 0] != "")
+						p.Click(windows[i, 0]);
+					Assert.Equal(new Size(240, 270), p.Ui(() => p.Get<Form>("__main_" + windows[i, 1]).ClientSize));
+				}
+				Assert.True(p.Ui(() => p.App.mainForm.ClientRectangle.Contains(p.Get<Control>("__main_buttnext").Bounds)));
 			}
 		}
 
