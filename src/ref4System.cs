@@ -58,13 +58,13 @@ namespace Dbasic
 				if(__main_chkgmconfirm.Checked.ToString(cul).ToLower(cul)=="true"){
 					if((ret=((int)(System.Windows.Forms.MessageBox.Show(new DateTime((long)__main_dtpick.Value).ToString(dateFormat,  cul)+"\r\n"+new DateTime((long)__main_dtpick.Value).ToString(timeFormat,  cul)+"\r\nTime zone: "+var__main_zt+"\r\nDST: "+var__main_sv+"\r\nJD "+var__main_jd+"\r\n\r\nAnimation\r\nIncrement: "+((var__main_interval==""?0d:double.Parse(var__main_interval,  cul))/864000000000d*24d).ToString(cul)+" hours\r\nInterval: "+(__main_timer1.Interval/1000d).ToString(cul)+" sec", " Selection", (System.Windows.Forms.MessageBoxButtons)(System.Windows.Forms.MessageBoxButtons.OKCancel), (System.Windows.Forms.MessageBoxIcon)(System.Windows.Forms.MessageBoxIcon.Asterisk), 0))).ToString(cul))=="2"){
 						__main_frmgmset.cancelClose=true;
+						return "";
 					}
-				}else{
-					((string[])(var__main_loc))[10]=__main_cmbgmincrement.SelectedIndex.ToString(cul);
-					((string[])(var__main_loc))[11]=__main_cmbgminterval.SelectedIndex.ToString(cul);
-					__main_galilean();
-					__main_plotmoonorbits(var__main_x0,var__main_y0);
 				}
+				((string[])(var__main_loc))[10]=__main_cmbgmincrement.SelectedIndex.ToString(cul);
+				((string[])(var__main_loc))[11]=__main_cmbgminterval.SelectedIndex.ToString(cul);
+				__main_galilean();
+				__main_plotmoonorbits(var__main_x0,var__main_y0);
 				
 				ret="";
 				return ret;
@@ -151,7 +151,7 @@ namespace Dbasic
 				}
 				var__main_nsi=((var__main_p==""?0d:double.Parse(var__main_p,  cul))*0.6667).ToString(cul);
 				var__main_sd=((var__main_dez==""?0d:double.Parse(var__main_dez,  cul))*(var__main_rad==""?0d:double.Parse(var__main_rad,  cul))*0.6667).ToString(cul);
-				var__main_sm=(-26.74+5*Math.Log10((var__main_r_p==""?0d:double.Parse(var__main_r_p,  cul))*(var__main_r_p==""?0d:double.Parse(var__main_r_p,  cul)))).ToString(cul);
+				var__main_sm=(-26.74+5*Math.Log10(var__main_r_p==""?0d:double.Parse(var__main_r_p,  cul))).ToString(cul);
 				if(((var__main_p==""?0d:double.Parse(var__main_p,  cul))<0)){
 					var__main_num1="E ";
 				}else{

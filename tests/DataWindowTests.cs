@@ -96,6 +96,20 @@ namespace Mokusei.Tests
 				Assert.Equal(Color.Red.ToArgb(), p.Pixel("frmgalileanearth", 126, 46).ToArgb());
 				Assert.True(p.Count("frmgalileanearth", new Rectangle(0, 20, 240, 120), Color.FromArgb(255, 215, 0)) > 20);
 				Assert.True(NotBlack(p, "frmgalileanearth", new Rectangle(0, 145, 240, 115)) > 500);
+				string sun = "Magnitude of the Sun: " + (-26.74 + 5 * Math.Log10(Program.N(p.Var("r_p")))).ToString("N2", Program.Inv) + "mv";
+				Assert.Equal(0, p.Ui(() => {
+					Dbasic.EnhancedControls.CEnhancedForm earth = p.Get<Dbasic.EnhancedControls.CEnhancedForm>("__main_frmgalileanearth");
+					Bitmap line = new Bitmap(240, 190);
+					Graphics g = Graphics.FromImage(line);
+					g.Clear(Color.Black);
+					earth.drawString(g, sun, 9, 5, 175, 400, 400, Color.White);
+					int differ = 0;
+					for (int x = 0; x < 240; x++)
+						for (int y = 177; y < 190; y++)
+							if (line.GetPixel(x, y).ToArgb() != earth.bitmap.GetPixel(x, y).ToArgb())
+								differ++;
+					return differ;
+				}));
 				p.Ui(() => p.Set("var__main_lnow", "0"));
 				p.Click("mnuupdateearth");
 				Assert.Equal(DateTime.Now.Ticks, Program.N(p.Var("lnow")), 5e6);

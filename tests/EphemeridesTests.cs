@@ -47,6 +47,22 @@ namespace Mokusei.Tests
 		}
 
 		[Fact]
+		public void RiseSetAndMaximumElevationFollowTheLatitude()
+		{
+			using (Program p = Program.Start("0,10,0,0,1,55,0,0,0,0,0,0,0,,\r\n")) {
+				p.Click("mnugmephem");
+				string[] values = Column(p, "lv1", 1);
+				double latitude = Program.N(p.Var("gb")), declination = Program.N(p.Var("dez"));
+				Assert.Equal(-55, latitude * 180 / Math.PI, 6);
+				Assert.Equal(90 - Math.Abs(latitude - declination) * 180 / Math.PI, Program.N(values[20].TrimEnd('°')), 0.006);
+				double horizon = -(0.585556 + 0.03534 * Math.Sqrt(50)) * Math.PI / 180;
+				double hourAngle = Math.Acos((Math.Sin(horizon) - Math.Sin(latitude) * Math.Sin(declination)) / (Math.Cos(latitude) * Math.Cos(declination))) * 12 / Math.PI;
+				double up = (TimeSpan.Parse(values[17]) - TimeSpan.Parse(values[16])).TotalHours;
+				Assert.Equal(((2 * hourAngle - 24) * 0.9972695663 + 48) % 24, (up + 24) % 24, 1.5 / 60);
+			}
+		}
+
+		[Fact]
 		public void MonthListsThirtyOneDaysAndIsKept()
 		{
 			using (Program p = Program.Start()) {

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Dbasic.EnhancedControls;
@@ -100,6 +101,12 @@ namespace Mokusei.Tests
 				foreach (string moon in new[] { " I: ", " E: ", " G: ", " C: " })
 					Assert.Contains(moon, text);
 				Assert.Matches(@"I: -?[\d.]+X  -?[\d.]+Y  [\d.]+R", text);
+				string[] rd = p.Ui(() => p.Get<string[]>("var__main_rd")), uj = p.Ui(() => p.Get<string[]>("var__main_uj"));
+				double tilt = Program.N(p.Var("pde"));
+				for (int moon = 1; moon <= 4; moon++) {
+					string y = System.Text.RegularExpressions.Regex.Match(text, p.Ui(() => p.Get<string[,]>("var__main_mparam")[moon, 1]) + @": \S+X  (\S+)Y").Groups[1].Value;
+					Assert.Equal(-Program.N(rd[moon]) * Math.Cos(Program.N(uj[moon])) * Math.Sin(tilt), Program.N(y), 1e-4);
+				}
 				p.Close("frmgalilean");
 				Program.Wait(() => !p.Ui(() => info.Visible));
 				Assert.True(p.Ui(() => p.App.mainForm.Visible));
@@ -124,6 +131,15 @@ namespace Mokusei.Tests
 				p.MouseDown("frmgalilean", 125, 126);
 				Assert.StartsWith(" JUPITER\r\n Diam: 142984 km", p.Ui(() => p.Get<Control>("__main_labgmdata").Text));
 				Assert.Contains(" Light time: ", p.Ui(() => p.Get<Control>("__main_labgmdata").Text));
+				// on that day the Earth stands 3.4° south of Jupiter's equator
+				p.Click("mnugmset");
+				p.Ui(() => p.Get<Form>("__main_frmgmset").Controls.OfType<DateTimePicker>().Single().Value = new DateTime(2030, 5, 1, 22, 0, 0));
+				p.Close("frmgmset");
+				Program.Wait(() => !p.Ui(() => p.Get<Form>("__main_frmgmset").Visible));
+				io = Moon(p, 1);
+				p.MouseDown("frmgalilean", (int)io.X, (int)io.Y);
+				double distance = Program.N(p.Ui(() => p.Get<string[]>("var__main_rd"))[1]) * 71492.5;
+				Assert.Contains(" Dist: " + distance.ToString("F0", Program.Inv) + " km", p.Ui(() => p.Get<Control>("__main_labgmdata").Text));
 			}
 		}
 

@@ -48,9 +48,18 @@ namespace Mokusei.Tests
 				string text = p.Answer(" Selection", "Cancel");
 				Assert.Contains("Increment: 0.5 hours\r\nInterval: 0.5 sec", text);
 				Assert.True(p.Ui(() => p.Get<Form>("__main_frmgmset").Visible));
+				string[,] before = p.Ui(() => (string[,])p.Get<string[,]>("var__main_xy").Clone());
+				p.Ui(() => {
+					Picker(p).Value = new DateTime(2031, 3, 4, 22, 15, 0);
+					p.Get<ComboBox>("__main_cmbgmincrement").SelectedIndex = 3;
+					p.Get<ComboBox>("__main_cmbgminterval").SelectedIndex = 1;
+				});
 				p.Close("frmgmset");
 				p.Answer(" Selection", "OK");
 				Program.Wait(() => !p.Ui(() => p.Get<Form>("__main_frmgmset").Visible));
+				string[] loc = p.Ui(() => p.Get<string[]>("var__main_loc"));
+				Assert.Equal(new[] { "3", "1" }, new[] { loc[10], loc[11] });
+				Assert.NotEqual(before, p.Ui(() => p.Get<string[,]>("var__main_xy")));
 			}
 		}
 

@@ -42,7 +42,7 @@ namespace Dbasic
 				}
 				else
 				{
-					p = ((var__main_gb == "" ? 0d : double.Parse(var__main_gb, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)) + (var__main_dez == "" ? 0d : double.Parse(var__main_dez, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)) + 90d).ToString(cul);
+					p = ((var__main_gb == "" ? 0d : double.Parse(var__main_gb, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)) - (var__main_dez == "" ? 0d : double.Parse(var__main_dez, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)) + 90d).ToString(cul);
 				}
 				if ((p == "" ? 0d : double.Parse(p, cul)) > 90d)
 				{

@@ -94,6 +94,7 @@ namespace Dbasic {
             try {
                 __main_sunposition();
                 __main_jupiterposition();
+                __main_physephem("5", var__main_raz, var__main_dez);
                 var__main_t = (((ParseNumber(var__main_jd) - 2451545.0 + 0.00074074) / 36525.0)).ToString(cul);
                 var__main_L5 = ((ParseNumber(var__main_jd) - 2451545.0 - (ParseNumber(var__main_re) / 173.14463348442))).ToString(cul);
                 var__main_L4 = (((172.74 + 0.00111588 * ParseNumber(var__main_L5)) / ParseNumber(var__main_rad))).ToString(cul);
@@ -127,7 +128,7 @@ namespace Dbasic {
                 while (varStep <= toNum) {
                     ((string[])(var__main_jy))[(int)(ParseNumber(var__main_x))] = ((0.0 - ParseNumber(((string[])(var__main_rd))[(int)(ParseNumber(var__main_x))] ?? "") * Math.Cos(ParseNumber(((string[])(var__main_uj))[(int)(ParseNumber(var__main_x))] ?? "")) * Math.Sin(ParseNumber(var__main_pde)))).ToString(cul);
                     ((string[])(var__main_jx))[(int)(ParseNumber(var__main_x))] = ((ParseNumber(((string[])(var__main_rd))[(int)(ParseNumber(var__main_x))] ?? "") * Math.Sin(ParseNumber(((string[])(var__main_uj))[(int)(ParseNumber(var__main_x))] ?? "")))).ToString(cul);
-                    ((string[])(var__main_ji))[(int)(ParseNumber(var__main_x))] = ((Math.Sqrt(ParseNumber(((string[])(var__main_rd))[(int)(ParseNumber(var__main_x))] ?? "") * ParseNumber(((string[])(var__main_rd))[(int)(ParseNumber(var__main_x))] ?? "") + ParseNumber(((string[])(var__main_jy))[(int)(ParseNumber(var__main_x))] ?? "") * ParseNumber(((string[])(var__main_jy))[(int)(ParseNumber(var__main_x))] ?? "")) * 71492.5)).ToString(cul);
+                    ((string[])(var__main_ji))[(int)(ParseNumber(var__main_x))] = ((ParseNumber(((string[])(var__main_rd))[(int)(ParseNumber(var__main_x))] ?? "") * 71492.5)).ToString(cul);
                     varStep = varStep + 1.0;
                     var__main_x = varStep.ToString(cul);
                 }

@@ -83,6 +83,8 @@ namespace Dbasic
                                 if (Math.Abs((var_sf = ((string[])var__main_jy)[(int)var_i])==null?0:Double.Parse(var_sf==""?"0":var_sf, cul))<1){
                                     if (((var_sf = ((string[])var__main_jy)[(int)var_i])==null?0:Double.Parse(var_sf==""?"0":var_sf, cul))<(var_gz==""?0:Double.Parse(var_gz, cul))){
                                         var_str = var_str + " *T*\r\n";
+                                    }else{
+                                        var_str = var_str + "\r\n";
                                     }
                                 }else{
                                     var_str = var_str + "\r\n";
@@ -98,6 +100,8 @@ namespace Dbasic
                                 if (Math.Abs((var_sf = ((string[])var__main_jy)[(int)var_i])==null?0:Double.Parse(var_sf==""?"0":var_sf, cul))<1){
                                     if (((var_sf = ((string[])var__main_jy)[(int)var_i])==null?0:Double.Parse(var_sf==""?"0":var_sf, cul))<(var_gz==""?0:Double.Parse(var_gz, cul))){
                                         var_str = var_str + " *S*\r\n";
+                                    }else{
+                                        var_str = var_str + "\r\n";
                                     }
                                 }else{
                                     var_str = var_str + "\r\n";
