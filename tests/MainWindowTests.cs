@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Dbasic.EnhancedControls;
@@ -104,7 +103,7 @@ namespace Mokusei.Tests
 				string[] rd = p.Ui(() => p.Get<string[]>("var__main_rd")), uj = p.Ui(() => p.Get<string[]>("var__main_uj"));
 				double tilt = Program.N(p.Var("pde"));
 				for (int moon = 1; moon <= 4; moon++) {
-					string y = System.Text.RegularExpressions.Regex.Match(text, p.Ui(() => p.Get<string[,]>("var__main_mparam")[moon, 1]) + @": \S+X  (\S+)Y").Groups[1].Value;
+					string y = System.Text.RegularExpressions.Regex.Match(text, "IEGC"[moon - 1] + @": \S+X  (\S+)Y").Groups[1].Value;
 					Assert.Equal(-Program.N(rd[moon]) * Math.Cos(Program.N(uj[moon])) * Math.Sin(tilt), Program.N(y), 1e-4);
 				}
 				p.Close("frmgalilean");
@@ -133,7 +132,7 @@ namespace Mokusei.Tests
 				Assert.Contains(" Light time: ", p.Ui(() => p.Get<Control>("__main_labgmdata").Text));
 				// on that day the Earth stands 3.4° south of Jupiter's equator
 				p.Click("mnugmset");
-				p.Ui(() => p.Get<Form>("__main_frmgmset").Controls.OfType<DateTimePicker>().Single().Value = new DateTime(2030, 5, 1, 22, 0, 0));
+				p.Ui(() => SettingsTests.Picker(p).Value = new DateTime(2030, 5, 1, 22, 0, 0));
 				p.Close("frmgmset");
 				Program.Wait(() => !p.Ui(() => p.Get<Form>("__main_frmgmset").Visible));
 				io = Moon(p, 1);

@@ -9,7 +9,7 @@ namespace Mokusei.Tests
 {
 	public class SettingsTests
 	{
-		static DateTimePicker Picker(Program p) { return p.Ui(() => p.Get<Form>("__main_frmgmset").Controls.OfType<DateTimePicker>().Single()); }
+		internal static DateTimePicker Picker(Program p) { return p.Ui(() => p.Get<Form>("__main_frmgmset").Controls.OfType<DateTimePicker>().Single()); }
 
 		[Fact]
 		public void TimeSettingReplotsForThePickedMoment()
