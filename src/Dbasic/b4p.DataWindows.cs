@@ -6,7 +6,6 @@ namespace Dbasic
 	{
 		private string __main_mnugmdata_click()
 		{
-	//#PID:__main_mnugmdata_click#
 			string ret="";
 			try{
 				__main_frmgalileandata.drawImage(__main_frmgalileandata.graphics,Other.GetBitmapFromString(__main_imagelist3[8]),0,20,240,120);
@@ -47,10 +46,8 @@ namespace Dbasic
 				return ret;
 			}
 		}
-	//#PID:__main_mnugmdata_click#
 		private string __main_frmgmset_close()
 		{
-	//#PID:__main_frmgmset_close#
 			string ret="";
 			try{
 				__main_juliandate(__main_dtpick.Value.ToString(cul));
@@ -73,10 +70,8 @@ namespace Dbasic
 				return ret;
 			}
 		}
-	//#PID:__main_frmgmset_close#
 		private string __main_monthlyephemerides()
 		{
-	//#PID:__main_monthlyephemerides#
 			string ret="";
 			double var__main_e;
 			double var__main_n;
@@ -128,10 +123,8 @@ namespace Dbasic
 				return ret;
 			}
 		}
-	//#PID:__main_monthlyephemerides#
 		private string __main_earthview()
 		{
-	//#PID:__main_earthview#
 			string ret="";
 			string var__main_num1="";
 			string var__main_num2="";
@@ -181,10 +174,8 @@ namespace Dbasic
 				return ret;
 			}
 		}
-	//#PID:__main_earthview#
 		private string __main_buttgmedge_click()
 		{
-	//#PID:__main_buttgmedge_click#
 			try{
 				__main_buttgmbin.Enabled=bool.Parse("true".ToLower(cul));
 				__main_buttgmref.Enabled=bool.Parse("true".ToLower(cul));
@@ -198,10 +189,8 @@ namespace Dbasic
 				return "";
 			}
 		}
-	//#PID:__main_buttgmedge_click#
 		private string __main_mnuupdateephem_click()
 		{
-	//#PID:__main_mnuupdateephem_click#
 			string ret="";
 			try{
 				if(LCompareEqual(var__main_monthly,"true")){
@@ -219,10 +208,8 @@ namespace Dbasic
 				return ret;
 			}
 		}
-	//#PID:__main_mnuupdateephem_click#
 		private string __main_mnugmset_click()
 		{
-	//#PID:__main_mnugmset_click#
 			try{
 				__main_frmgmset.show();
 				return "";
@@ -230,10 +217,8 @@ namespace Dbasic
 				return "";
 			}
 		}
-	//#PID:__main_mnugmset_click#
 		private string __main_mnuexit_click()
 		{
-	//#PID:__main_mnuexit_click#
 			try{
 				if(mainForm != null){
 					mainForm.Close();
@@ -245,10 +230,8 @@ namespace Dbasic
 				return "";
 			}
 		}
-	//#PID:__main_mnuexit_click#
 		private string __main_frmgalilean_keypress(string var__main_specialkey)
 		{
-	//#PID:__main_frmgalilean_keypress#
 			bool var__main_break;
 			string var__dBasicSwitch;
 			string ret="";
@@ -296,10 +279,8 @@ namespace Dbasic
 				return ret;
 			}
 		}
-	//#PID:__main_frmgalilean_keypress#
 		private string __main_mnuephemdetails_click()
 		{
-	//#PID:__main_mnuephemdetails_click#
 			string ret="";
 			try{
 				if((__main_lv2.SelectedRow<0)){
@@ -323,10 +304,8 @@ namespace Dbasic
 				return ret;
 			}
 		}
-	//#PID:__main_mnuephemdetails_click#
 		private string __main_mnuephemsave_click()
 		{
-	//#PID:__main_mnuephemsave_click#
 			string var__main_filename="";
 			bool var__main_break;
 			string var__dBasicSwitch;
@@ -369,10 +348,8 @@ namespace Dbasic
 				return ret;
 			}
 		}
-	//#PID:__main_mnuephemsave_click#
 		private string __main_buttprev_click()
 		{
-	//#PID:__main_buttprev_click#
 			try{
 				__main_labanime.Left=(int)(__main_buttprev.Left);
 				var__main_interval=(0-Math.Abs(var__main_interval==""?0d:double.Parse(var__main_interval,  cul))).ToString(cul);
@@ -382,6 +359,5 @@ namespace Dbasic
 				return "";
 			}
 		}
-	//#PID:__main_buttprev_click#
 	}
 }

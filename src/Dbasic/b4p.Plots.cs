@@ -13,7 +13,6 @@ private double ParseOrZero(string var__main_value)
 {
 return var__main_value == "" ? 0d : double.Parse(var__main_value, cul);
 }
-//##################
 private string __main_drawmoonplot (string var__main_n1, string var__main_n2, string var__main_n3, string var__main_jdm, string var__main_datum)
 {
 string function_ret = null;
