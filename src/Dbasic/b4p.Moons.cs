@@ -6,20 +6,16 @@ namespace Dbasic {
     
     public partial class b4p {
 
-        private static double ParseNumber(string value) {
-            return value == "" ? 0d : double.Parse(value, cul);
-        }
-
         private string __main_hours2hhmm(string var__main_x) {
             string var__main_hh = "";
             string var__main_sec = "";
             string var__main_mm = "";
             string var__main_rval = "";
             try {
-                var__main_hh = (Math.Floor((double)ParseNumber(var__main_x))).ToString(cul);
-                var__main_sec = (((ParseNumber(var__main_x) - ParseNumber(var__main_hh)) * 59.9999)).ToString(cul);
-                var__main_rval = ((int)ParseNumber(var__main_hh)).ToString("D2".ToLower(cul), cul);
-                var__main_mm = ((int)ParseNumber(var__main_sec)).ToString("D2".ToLower(cul), cul);
+                var__main_hh = (Math.Floor((double)ParseOrZero(var__main_x))).ToString(cul);
+                var__main_sec = (((ParseOrZero(var__main_x) - ParseOrZero(var__main_hh)) * 59.9999)).ToString(cul);
+                var__main_rval = ((int)ParseOrZero(var__main_hh)).ToString("D2".ToLower(cul), cul);
+                var__main_mm = ((int)ParseOrZero(var__main_sec)).ToString("D2".ToLower(cul), cul);
                 return (var__main_rval + (":" + var__main_mm));
             }
             catch (Exception e) {
@@ -58,7 +54,7 @@ namespace Dbasic {
 
         private string __main_timer1_tick() {
             try {
-                var__main_stepdate = ((ParseNumber(var__main_stepdate) + ParseNumber(var__main_interval))).ToString(cul);
+                var__main_stepdate = ((ParseOrZero(var__main_stepdate) + ParseOrZero(var__main_interval))).ToString(cul);
                 __main_juliandate(var__main_stepdate);
                 __main_galilean();
                 __main_plotmoonorbits(var__main_x0, var__main_y0);
@@ -95,40 +91,40 @@ namespace Dbasic {
                 __main_sunposition();
                 __main_jupiterposition();
                 __main_physephem("5", var__main_raz, var__main_dez);
-                var__main_t = (((ParseNumber(var__main_jd) - 2451545.0 + 0.00074074) / 36525.0)).ToString(cul);
-                var__main_L5 = ((ParseNumber(var__main_jd) - 2451545.0 - (ParseNumber(var__main_re) / 173.14463348442))).ToString(cul);
-                var__main_L4 = (((172.74 + 0.00111588 * ParseNumber(var__main_L5)) / ParseNumber(var__main_rad))).ToString(cul);
-                var__main_P = (((181.979801 + 58519.2130302 * ParseNumber(var__main_t) + 0.0003106 * ParseNumber(var__main_t) * ParseNumber(var__main_t) + 1.5E-08 * ParseNumber(var__main_t) * ParseNumber(var__main_t) * ParseNumber(var__main_t)) / ParseNumber(var__main_rad))).ToString(cul);
-                var__main_ov = (((131.563707 + 1.4022188 * ParseNumber(var__main_t) - 0.00107337 * ParseNumber(var__main_t) * ParseNumber(var__main_t) - 5.315E-06 * ParseNumber(var__main_t) * ParseNumber(var__main_t) * ParseNumber(var__main_t)) / ParseNumber(var__main_rad))).ToString(cul);
-                var__main_V = ((ParseNumber(var__main_P) - ParseNumber(var__main_ov))).ToString(cul);
-                var__main_P = (((34.351484 + 3036.3027889 * ParseNumber(var__main_t) + 0.00022374 * ParseNumber(var__main_t) * ParseNumber(var__main_t) + 2.5E-08 * ParseNumber(var__main_t) * ParseNumber(var__main_t) * ParseNumber(var__main_t)) / ParseNumber(var__main_rad))).ToString(cul);
-                var__main_ov = (((14.331309 + 1.6126668 * ParseNumber(var__main_t) + 0.00103127 * ParseNumber(var__main_t) * ParseNumber(var__main_t) - 4.569E-06 * ParseNumber(var__main_t) * ParseNumber(var__main_t) * ParseNumber(var__main_t)) / ParseNumber(var__main_rad))).ToString(cul);
-                var__main_M = ((ParseNumber(var__main_P) - ParseNumber(var__main_ov))).ToString(cul);
-                var__main_L = (((66.115 + 0.9025179 * ParseNumber(var__main_L5) - 0.329 * Math.Sin(ParseNumber(var__main_L4))) / ParseNumber(var__main_rad))).ToString(cul);
-                var__main_C = (((1.915 * Math.Sin(ParseNumber(var__main_V)) + 0.02 * Math.Sin(2.0 * ParseNumber(var__main_V))) / ParseNumber(var__main_rad))).ToString(cul);
-                var__main_xg = (((5.555 * Math.Sin(ParseNumber(var__main_M)) + 0.168 * Math.Sin(2.0 * ParseNumber(var__main_M))) / ParseNumber(var__main_rad))).ToString(cul);
-                var__main_phi = (Math.Asin((ParseNumber(var__main_r_sun) / ParseNumber(var__main_re)) * Math.Sin(ParseNumber(var__main_L) + ParseNumber(var__main_C) - ParseNumber(var__main_xg)))).ToString(cul);
-                var__main_r5 = ((163.8067 / ParseNumber(var__main_rad) + 203.4058643 / ParseNumber(var__main_rad) * ParseNumber(var__main_L5) + ParseNumber(var__main_phi) - ParseNumber(var__main_xg))).ToString(cul);
-                var__main_r4 = ((358.4108 / ParseNumber(var__main_rad) + 101.2916334 / ParseNumber(var__main_rad) * ParseNumber(var__main_L5) + ParseNumber(var__main_phi) - ParseNumber(var__main_xg))).ToString(cul);
-                var__main_r3 = ((5.7129 / ParseNumber(var__main_rad) + 50.2345179 / ParseNumber(var__main_rad) * ParseNumber(var__main_L5) + ParseNumber(var__main_phi) - ParseNumber(var__main_xg))).ToString(cul);
-                var__main_r2 = ((224.8151 / ParseNumber(var__main_rad) + 21.4879801 / ParseNumber(var__main_rad) * ParseNumber(var__main_L5) + ParseNumber(var__main_phi) - ParseNumber(var__main_xg))).ToString(cul);
-                var__main_r1 = ((331.18 / ParseNumber(var__main_rad) + 50.310482 / ParseNumber(var__main_rad) * ParseNumber(var__main_L5))).ToString(cul);
-                var__main_r = ((87.4 / ParseNumber(var__main_rad) + 21.569231 / ParseNumber(var__main_rad) * ParseNumber(var__main_L5))).ToString(cul);
-                ((string[])(var__main_uj))[1] = ((ParseNumber(var__main_r5) + 0.473 / ParseNumber(var__main_rad) * Math.Sin(2.0 * (ParseNumber(var__main_r5) - ParseNumber(var__main_r4))))).ToString(cul);
-                ((string[])(var__main_uj))[2] = ((ParseNumber(var__main_r4) + 1.065 / ParseNumber(var__main_rad) * Math.Sin(2.0 * (ParseNumber(var__main_r4) - ParseNumber(var__main_r3))))).ToString(cul);
-                ((string[])(var__main_uj))[3] = ((ParseNumber(var__main_r3) + 0.165 / ParseNumber(var__main_rad) * Math.Sin(ParseNumber(var__main_r1)))).ToString(cul);
-                ((string[])(var__main_uj))[4] = ((ParseNumber(var__main_r2) + 0.841 / ParseNumber(var__main_rad) * Math.Sin(ParseNumber(var__main_r)))).ToString(cul);
-                ((string[])(var__main_rd))[1] = ((5.9073 - 0.0244 * Math.Cos(2.0 * (ParseNumber(var__main_r5) - ParseNumber(var__main_r4))))).ToString(cul);
-                ((string[])(var__main_rd))[2] = ((9.3991 - 0.0882 * Math.Cos(2.0 * (ParseNumber(var__main_r4) - ParseNumber(var__main_r3))))).ToString(cul);
-                ((string[])(var__main_rd))[3] = ((14.9924 - 0.0216 * Math.Cos(ParseNumber(var__main_r1)))).ToString(cul);
-                ((string[])(var__main_rd))[4] = ((26.3699 - 0.1935 * Math.Cos(ParseNumber(var__main_r)))).ToString(cul);
+                var__main_t = (((ParseOrZero(var__main_jd) - 2451545.0 + 0.00074074) / 36525.0)).ToString(cul);
+                var__main_L5 = ((ParseOrZero(var__main_jd) - 2451545.0 - (ParseOrZero(var__main_re) / 173.14463348442))).ToString(cul);
+                var__main_L4 = (((172.74 + 0.00111588 * ParseOrZero(var__main_L5)) / ParseOrZero(var__main_rad))).ToString(cul);
+                var__main_P = (((181.979801 + 58519.2130302 * ParseOrZero(var__main_t) + 0.0003106 * ParseOrZero(var__main_t) * ParseOrZero(var__main_t) + 1.5E-08 * ParseOrZero(var__main_t) * ParseOrZero(var__main_t) * ParseOrZero(var__main_t)) / ParseOrZero(var__main_rad))).ToString(cul);
+                var__main_ov = (((131.563707 + 1.4022188 * ParseOrZero(var__main_t) - 0.00107337 * ParseOrZero(var__main_t) * ParseOrZero(var__main_t) - 5.315E-06 * ParseOrZero(var__main_t) * ParseOrZero(var__main_t) * ParseOrZero(var__main_t)) / ParseOrZero(var__main_rad))).ToString(cul);
+                var__main_V = ((ParseOrZero(var__main_P) - ParseOrZero(var__main_ov))).ToString(cul);
+                var__main_P = (((34.351484 + 3036.3027889 * ParseOrZero(var__main_t) + 0.00022374 * ParseOrZero(var__main_t) * ParseOrZero(var__main_t) + 2.5E-08 * ParseOrZero(var__main_t) * ParseOrZero(var__main_t) * ParseOrZero(var__main_t)) / ParseOrZero(var__main_rad))).ToString(cul);
+                var__main_ov = (((14.331309 + 1.6126668 * ParseOrZero(var__main_t) + 0.00103127 * ParseOrZero(var__main_t) * ParseOrZero(var__main_t) - 4.569E-06 * ParseOrZero(var__main_t) * ParseOrZero(var__main_t) * ParseOrZero(var__main_t)) / ParseOrZero(var__main_rad))).ToString(cul);
+                var__main_M = ((ParseOrZero(var__main_P) - ParseOrZero(var__main_ov))).ToString(cul);
+                var__main_L = (((66.115 + 0.9025179 * ParseOrZero(var__main_L5) - 0.329 * Math.Sin(ParseOrZero(var__main_L4))) / ParseOrZero(var__main_rad))).ToString(cul);
+                var__main_C = (((1.915 * Math.Sin(ParseOrZero(var__main_V)) + 0.02 * Math.Sin(2.0 * ParseOrZero(var__main_V))) / ParseOrZero(var__main_rad))).ToString(cul);
+                var__main_xg = (((5.555 * Math.Sin(ParseOrZero(var__main_M)) + 0.168 * Math.Sin(2.0 * ParseOrZero(var__main_M))) / ParseOrZero(var__main_rad))).ToString(cul);
+                var__main_phi = (Math.Asin((ParseOrZero(var__main_r_sun) / ParseOrZero(var__main_re)) * Math.Sin(ParseOrZero(var__main_L) + ParseOrZero(var__main_C) - ParseOrZero(var__main_xg)))).ToString(cul);
+                var__main_r5 = ((163.8067 / ParseOrZero(var__main_rad) + 203.4058643 / ParseOrZero(var__main_rad) * ParseOrZero(var__main_L5) + ParseOrZero(var__main_phi) - ParseOrZero(var__main_xg))).ToString(cul);
+                var__main_r4 = ((358.4108 / ParseOrZero(var__main_rad) + 101.2916334 / ParseOrZero(var__main_rad) * ParseOrZero(var__main_L5) + ParseOrZero(var__main_phi) - ParseOrZero(var__main_xg))).ToString(cul);
+                var__main_r3 = ((5.7129 / ParseOrZero(var__main_rad) + 50.2345179 / ParseOrZero(var__main_rad) * ParseOrZero(var__main_L5) + ParseOrZero(var__main_phi) - ParseOrZero(var__main_xg))).ToString(cul);
+                var__main_r2 = ((224.8151 / ParseOrZero(var__main_rad) + 21.4879801 / ParseOrZero(var__main_rad) * ParseOrZero(var__main_L5) + ParseOrZero(var__main_phi) - ParseOrZero(var__main_xg))).ToString(cul);
+                var__main_r1 = ((331.18 / ParseOrZero(var__main_rad) + 50.310482 / ParseOrZero(var__main_rad) * ParseOrZero(var__main_L5))).ToString(cul);
+                var__main_r = ((87.4 / ParseOrZero(var__main_rad) + 21.569231 / ParseOrZero(var__main_rad) * ParseOrZero(var__main_L5))).ToString(cul);
+                ((string[])(var__main_uj))[1] = ((ParseOrZero(var__main_r5) + 0.473 / ParseOrZero(var__main_rad) * Math.Sin(2.0 * (ParseOrZero(var__main_r5) - ParseOrZero(var__main_r4))))).ToString(cul);
+                ((string[])(var__main_uj))[2] = ((ParseOrZero(var__main_r4) + 1.065 / ParseOrZero(var__main_rad) * Math.Sin(2.0 * (ParseOrZero(var__main_r4) - ParseOrZero(var__main_r3))))).ToString(cul);
+                ((string[])(var__main_uj))[3] = ((ParseOrZero(var__main_r3) + 0.165 / ParseOrZero(var__main_rad) * Math.Sin(ParseOrZero(var__main_r1)))).ToString(cul);
+                ((string[])(var__main_uj))[4] = ((ParseOrZero(var__main_r2) + 0.841 / ParseOrZero(var__main_rad) * Math.Sin(ParseOrZero(var__main_r)))).ToString(cul);
+                ((string[])(var__main_rd))[1] = ((5.9073 - 0.0244 * Math.Cos(2.0 * (ParseOrZero(var__main_r5) - ParseOrZero(var__main_r4))))).ToString(cul);
+                ((string[])(var__main_rd))[2] = ((9.3991 - 0.0882 * Math.Cos(2.0 * (ParseOrZero(var__main_r4) - ParseOrZero(var__main_r3))))).ToString(cul);
+                ((string[])(var__main_rd))[3] = ((14.9924 - 0.0216 * Math.Cos(ParseOrZero(var__main_r1)))).ToString(cul);
+                ((string[])(var__main_rd))[4] = ((26.3699 - 0.1935 * Math.Cos(ParseOrZero(var__main_r)))).ToString(cul);
                 var__main_x = "1";
                 toNum = 4.0;
                 varStep = double.Parse(var__main_x, cul);
                 while (varStep <= toNum) {
-                    ((string[])(var__main_jy))[(int)(ParseNumber(var__main_x))] = ((0.0 - ParseNumber(((string[])(var__main_rd))[(int)(ParseNumber(var__main_x))] ?? "") * Math.Cos(ParseNumber(((string[])(var__main_uj))[(int)(ParseNumber(var__main_x))] ?? "")) * Math.Sin(ParseNumber(var__main_pde)))).ToString(cul);
-                    ((string[])(var__main_jx))[(int)(ParseNumber(var__main_x))] = ((ParseNumber(((string[])(var__main_rd))[(int)(ParseNumber(var__main_x))] ?? "") * Math.Sin(ParseNumber(((string[])(var__main_uj))[(int)(ParseNumber(var__main_x))] ?? "")))).ToString(cul);
-                    ((string[])(var__main_ji))[(int)(ParseNumber(var__main_x))] = ((ParseNumber(((string[])(var__main_rd))[(int)(ParseNumber(var__main_x))] ?? "") * 71492.5)).ToString(cul);
+                    ((string[])(var__main_jy))[(int)(ParseOrZero(var__main_x))] = ((0.0 - ParseOrZero(((string[])(var__main_rd))[(int)(ParseOrZero(var__main_x))]) * Math.Cos(ParseOrZero(((string[])(var__main_uj))[(int)(ParseOrZero(var__main_x))])) * Math.Sin(ParseOrZero(var__main_pde)))).ToString(cul);
+                    ((string[])(var__main_jx))[(int)(ParseOrZero(var__main_x))] = ((ParseOrZero(((string[])(var__main_rd))[(int)(ParseOrZero(var__main_x))]) * Math.Sin(ParseOrZero(((string[])(var__main_uj))[(int)(ParseOrZero(var__main_x))])))).ToString(cul);
+                    ((string[])(var__main_ji))[(int)(ParseOrZero(var__main_x))] = ((ParseOrZero(((string[])(var__main_rd))[(int)(ParseOrZero(var__main_x))]) * 71492.5)).ToString(cul);
                     varStep = varStep + 1.0;
                     var__main_x = varStep.ToString(cul);
                 }
@@ -142,7 +138,7 @@ namespace Dbasic {
 
         private string __main_pai(string var__main_x) {
             try {
-                return ((ParseNumber(var__main_x) - Math.Floor((double)(ParseNumber(var__main_x) / ParseNumber(var__main_pi2))) * ParseNumber(var__main_pi2))).ToString(cul);
+                return ((ParseOrZero(var__main_x) - Math.Floor((double)(ParseOrZero(var__main_x) / ParseOrZero(var__main_pi2))) * ParseOrZero(var__main_pi2))).ToString(cul);
             }
             catch (Exception e) {
                 ShowError(e, "__main_pai");
@@ -153,7 +149,7 @@ namespace Dbasic {
         private string __main_buttnext_click() {
             try {
                 __main_labanime.Left = (int)(double)__main_buttnext.Left;
-                var__main_interval = (Math.Abs(ParseNumber(var__main_interval))).ToString(cul);
+                var__main_interval = (Math.Abs(ParseOrZero(var__main_interval))).ToString(cul);
                 __main_timer1.Enabled = bool.Parse("true".ToLower(cul));
                 return "";
             }
@@ -201,11 +197,11 @@ namespace Dbasic {
             string var__main_rval = "";
             string[] dummy;
             try {
-                var__main_re = ((ParseNumber(var__main_x) / 15.0)).ToString(cul);
-                var__main_hh = (Math.Floor((double)ParseNumber(var__main_re))).ToString(cul);
-                var__main_sec = (((ParseNumber(var__main_re) - ParseNumber(var__main_hh)) * 59.9999)).ToString(cul);
-                var__main_mm = ((((ParseNumber(var__main_sec) - Math.Floor((double)ParseNumber(var__main_sec)))) * 59.9999)).ToString(cul);
-                dummy = new string[6] {"" + (((int)ParseNumber(var__main_hh)).ToString("D2".ToLower(cul), cul)), "h", "" + (((int)ParseNumber(var__main_sec)).ToString("D2".ToLower(cul), cul)), "m", "" + (((int)ParseNumber(var__main_mm)).ToString("D2".ToLower(cul), cul)), "s"};
+                var__main_re = ((ParseOrZero(var__main_x) / 15.0)).ToString(cul);
+                var__main_hh = (Math.Floor((double)ParseOrZero(var__main_re))).ToString(cul);
+                var__main_sec = (((ParseOrZero(var__main_re) - ParseOrZero(var__main_hh)) * 59.9999)).ToString(cul);
+                var__main_mm = ((((ParseOrZero(var__main_sec) - Math.Floor((double)ParseOrZero(var__main_sec)))) * 59.9999)).ToString(cul);
+                dummy = new string[6] {"" + (((int)ParseOrZero(var__main_hh)).ToString("D2".ToLower(cul), cul)), "h", "" + (((int)ParseOrZero(var__main_sec)).ToString("D2".ToLower(cul), cul)), "m", "" + (((int)ParseOrZero(var__main_mm)).ToString("D2".ToLower(cul), cul)), "s"};
                 var__main_rval = string.Concat(dummy);
                 return var__main_rval;
             }
@@ -217,7 +213,7 @@ namespace Dbasic {
 
         private string __main_ang(string var__main_x) {
             try {
-                return ((ParseNumber(var__main_x) - Math.Floor((double)(ParseNumber(var__main_x) / 360.0)) * 360.0)).ToString(cul);
+                return ((ParseOrZero(var__main_x) - Math.Floor((double)(ParseOrZero(var__main_x) / 360.0)) * 360.0)).ToString(cul);
             }
             catch (Exception e) {
                 ShowError(e, "__main_ang");
@@ -227,7 +223,7 @@ namespace Dbasic {
 
         private string __main_hrs(string var__main_x) {
             try {
-                return ((ParseNumber(var__main_x) - Math.Floor((double)(ParseNumber(var__main_x) / 24.0)) * 24.0)).ToString(cul);
+                return ((ParseOrZero(var__main_x) - Math.Floor((double)(ParseOrZero(var__main_x) / 24.0)) * 24.0)).ToString(cul);
             }
             catch (Exception e) {
                 ShowError(e, "__main_hrs");
@@ -280,7 +276,7 @@ namespace Dbasic {
                 dummy = (DateTime.Now.Year + DateTime.Now.DayOfYear / 365.0).ToString("F3".ToLower(cul), cul);
                 var__main_yr2000 = dummy;
                 var__main_myshellcmd = ("" + ("http://skyview.gsfc.nasa.gov/cgi-bin/images?Survey=DSS2IR&Equinox=" + (var__main_yr2000
-                            + ("&Position=" + (((ParseNumber(var__main_raz) * ParseNumber(var__main_rad))).ToString(cul) + ("," + (((ParseNumber(var__main_dez) * ParseNumber(var__main_rad))).ToString(cul) + "&Resolver=SIMBAD&Return=GIF&Size=3&Pixels=240,240&Scaling=linear&Rotation=0&Projection=Tan&lut=Grays")))))));
+                            + ("&Position=" + (((ParseOrZero(var__main_raz) * ParseOrZero(var__main_rad))).ToString(cul) + ("," + (((ParseOrZero(var__main_dez) * ParseOrZero(var__main_rad))).ToString(cul) + "&Resolver=SIMBAD&Return=GIF&Size=3&Pixels=240,240&Scaling=linear&Rotation=0&Projection=Tan&lut=Grays")))))));
                 Other.Shell(var__main_browser, var__main_myshellcmd);
                 return "";
             }

@@ -5,10 +5,6 @@ using System.Windows.Forms;
 namespace Dbasic {
 public partial class b4p {
 
-  private double __main_cellvalue(string value) {
-    return (value == null || value == "") ? 0 : double.Parse(value, cul);
-  }
-
   ///<summary>frmgalilean.mousedown ()
   ///</summary>
 private string __main_frmgalilean_mousedown(string var__main_x, string var__main_y) {
@@ -42,13 +38,13 @@ while (__main_counter <= __main_last) {
 int __main_row = (int)(__main_index=="" ? 0 : double.Parse(__main_index, cul));
 string[,] __main_positions = (string[,])var__main_xy;
 
-if (System.Math.Floor(var__main_x=="" ? 0 : double.Parse(var__main_x, cul)) - 5 < __main_cellvalue(__main_positions[__main_row,1])) {
+if (System.Math.Floor(var__main_x=="" ? 0 : double.Parse(var__main_x, cul)) - 5 < ParseOrZero(__main_positions[__main_row,1])) {
 
-if (System.Math.Floor(var__main_x=="" ? 0 : double.Parse(var__main_x, cul)) + 5 > __main_cellvalue(__main_positions[__main_row,1])) {
+if (System.Math.Floor(var__main_x=="" ? 0 : double.Parse(var__main_x, cul)) + 5 > ParseOrZero(__main_positions[__main_row,1])) {
 
-if (System.Math.Floor(var__main_y=="" ? 0 : double.Parse(var__main_y, cul)) - 5 < __main_cellvalue(__main_positions[__main_row,2])) {
+if (System.Math.Floor(var__main_y=="" ? 0 : double.Parse(var__main_y, cul)) - 5 < ParseOrZero(__main_positions[__main_row,2])) {
 
-if (System.Math.Floor(var__main_y=="" ? 0 : double.Parse(var__main_y, cul)) + 5 > __main_cellvalue(__main_positions[__main_row,2])) {
+if (System.Math.Floor(var__main_y=="" ? 0 : double.Parse(var__main_y, cul)) + 5 > ParseOrZero(__main_positions[__main_row,2])) {
 
 __main_imggmdata.MyBitmap = this.Other.GetBitmapFromString(__main_imagelist3[__main_row]);
 string[,] __main_params = (string[,])var__main_mparam;
@@ -59,20 +55,20 @@ string[] __main_angles = (string[])var__main_uj;
 __main_dif1 = "N2".ToLower(cul);
 
 if (__main_dif1[0] == 'd') {
-    __main_diam_jup = ((int)(Math.Sin(1 / __main_cellvalue(__main_radii[__main_row]) * 2) * (var__main_rad=="" ? 0 : double.Parse(var__main_rad, cul)))).ToString(__main_dif1, cul);
+    __main_diam_jup = ((int)(Math.Sin(1 / ParseOrZero(__main_radii[__main_row]) * 2) * (var__main_rad=="" ? 0 : double.Parse(var__main_rad, cul)))).ToString(__main_dif1, cul);
 }
 else {
-    __main_diam_jup = (Math.Sin(1 / __main_cellvalue(__main_radii[__main_row]) * 2) * (var__main_rad=="" ? 0 : double.Parse(var__main_rad, cul))).ToString(__main_dif1, cul);
+    __main_diam_jup = (Math.Sin(1 / ParseOrZero(__main_radii[__main_row]) * 2) * (var__main_rad=="" ? 0 : double.Parse(var__main_rad, cul))).ToString(__main_dif1, cul);
 }
 __main_dif = __main_diam_jup;
    
 __main_dif3 = "N2".ToLower(cul);
 
 if (__main_dif3[0] == 'd') {
-    __main_moon_size = ((int)(Math.Sin(__main_cellvalue(__main_params[__main_row,2]) / __main_cellvalue(__main_distances[__main_row])) * (var__main_rad=="" ? 0 : double.Parse(var__main_rad, cul)) * 60)).ToString(__main_dif3, cul);
+    __main_moon_size = ((int)(Math.Sin(ParseOrZero(__main_params[__main_row,2]) / ParseOrZero(__main_distances[__main_row])) * (var__main_rad=="" ? 0 : double.Parse(var__main_rad, cul)) * 60)).ToString(__main_dif3, cul);
 }
 else {
-    __main_moon_size = (Math.Sin(__main_cellvalue(__main_params[__main_row,2]) / __main_cellvalue(__main_distances[__main_row])) * (var__main_rad=="" ? 0 : double.Parse(var__main_rad, cul)) * 60).ToString(__main_dif3, cul);
+    __main_moon_size = (Math.Sin(ParseOrZero(__main_params[__main_row,2]) / ParseOrZero(__main_distances[__main_row])) * (var__main_rad=="" ? 0 : double.Parse(var__main_rad, cul)) * 60).ToString(__main_dif3, cul);
 }
 __main_dif2 = __main_moon_size;
 __main_text = " " + __main_params[__main_row,0] + "\r\n";
@@ -84,10 +80,10 @@ __main_text = __main_text + " Jupiter size: " + __main_dif + '°'.ToString(cul) 
 __main_dif4 = "F0".ToLower(cul);
 
 if (__main_dif4[0] == 'd') {
-    __main_dist = ((int)__main_cellvalue(__main_distances[__main_row])).ToString(__main_dif4, cul);
+    __main_dist = ((int)ParseOrZero(__main_distances[__main_row])).ToString(__main_dif4, cul);
 }
 else {
-    __main_dist = __main_cellvalue(__main_distances[__main_row]).ToString(__main_dif4, cul);
+    __main_dist = ParseOrZero(__main_distances[__main_row]).ToString(__main_dif4, cul);
 }
 __main_text = __main_text + " Dist: " + __main_dist + " km\r\n";
    

@@ -9,17 +9,12 @@ using Dbasic.EnhancedControls;
 
 public partial class b4p {
 
-private double ParseOrZero(string var__main_value)
-{
-return var__main_value == "" ? 0d : double.Parse(var__main_value, cul);
-}
 private string __main_drawmoonplot (string var__main_n1, string var__main_n2, string var__main_n3, string var__main_jdm, string var__main_datum)
 {
 string function_ret = null;
 string var__main_tn = "";
 		string var__main_s="";
 		string var__main_ti="";
-		string var__main_hfarbe="";
 		double var__main_jdp=0.0, var__main_jdpmax=0.0, var__main_jdpint=0.0;
 try{
 var__main_tn="60";
@@ -46,14 +41,10 @@ __main_frmgmoverview.drawString (__main_frmgmoverview.graphics, __main_jddatetim
 __main_frmgmoverview.drawString (__main_frmgmoverview.graphics, __main_jddatetime((ParseOrZero(var__main_jd) + ParseOrZero(var__main_deltat)).ToString(cul), "3"), 7, 1, (int)(ParseOrZero(var__main_tn) - 5), 400, 400, Color.FromArgb(-3750970));
 }
 __main_frmgmoverview.line (__main_frmgmoverview.graphics, 30, (int)ParseOrZero(var__main_tn), 235, (int)ParseOrZero(var__main_tn), Color.FromArgb(-8093052), false, false);
-var__main_hfarbe = ((string[])var__main_jx)[1];
-__main_frmgmoverview.circle (__main_frmgmoverview.graphics, (int)(ParseOrZero(var__main_ti) + (var__main_hfarbe == null ? 0d : ParseOrZero(var__main_hfarbe)) * 3.5), (int)ParseOrZero(var__main_tn), (int)ParseOrZero(var__main_s), Color.FromArgb(-65536), true);
-var__main_hfarbe = ((string[])var__main_jx)[2];
-__main_frmgmoverview.circle (__main_frmgmoverview.graphics, (int)(ParseOrZero(var__main_ti) + (var__main_hfarbe == null ? 0d : ParseOrZero(var__main_hfarbe)) * 3.5), (int)ParseOrZero(var__main_tn), (int)ParseOrZero(var__main_s), Color.FromArgb(-23040), true);
-var__main_hfarbe = ((string[])var__main_jx)[3];
-__main_frmgmoverview.circle (__main_frmgmoverview.graphics, (int)(ParseOrZero(var__main_ti) + (var__main_hfarbe == null ? 0d : ParseOrZero(var__main_hfarbe)) * 3.5), (int)ParseOrZero(var__main_tn), (int)ParseOrZero(var__main_s), Color.FromArgb(Color.FromArgb(0, 255, 0).ToArgb()), true);
-var__main_hfarbe = ((string[])var__main_jx)[4];
-__main_frmgmoverview.circle (__main_frmgmoverview.graphics, (int)(ParseOrZero(var__main_ti) + (var__main_hfarbe == null ? 0d : ParseOrZero(var__main_hfarbe)) * 3.5), (int)ParseOrZero(var__main_tn), (int)ParseOrZero(var__main_s), Color.FromArgb(-16711681), true);
+__main_frmgmoverview.circle (__main_frmgmoverview.graphics, (int)(ParseOrZero(var__main_ti) + ParseOrZero(((string[])var__main_jx)[1]) * 3.5), (int)ParseOrZero(var__main_tn), (int)ParseOrZero(var__main_s), Color.FromArgb(-65536), true);
+__main_frmgmoverview.circle (__main_frmgmoverview.graphics, (int)(ParseOrZero(var__main_ti) + ParseOrZero(((string[])var__main_jx)[2]) * 3.5), (int)ParseOrZero(var__main_tn), (int)ParseOrZero(var__main_s), Color.FromArgb(-23040), true);
+__main_frmgmoverview.circle (__main_frmgmoverview.graphics, (int)(ParseOrZero(var__main_ti) + ParseOrZero(((string[])var__main_jx)[3]) * 3.5), (int)ParseOrZero(var__main_tn), (int)ParseOrZero(var__main_s), Color.FromArgb(Color.FromArgb(0, 255, 0).ToArgb()), true);
+__main_frmgmoverview.circle (__main_frmgmoverview.graphics, (int)(ParseOrZero(var__main_ti) + ParseOrZero(((string[])var__main_jx)[4]) * 3.5), (int)ParseOrZero(var__main_tn), (int)ParseOrZero(var__main_s), Color.FromArgb(-16711681), true);
 var__main_tn=((ParseOrZero(var__main_tn) + 10).ToString(cul));
 		var__main_jdp=double.Parse(var__main_jd, cul);
 var__main_jd=(var__main_jdp += var__main_jdpmax).ToString(cul);
@@ -253,9 +244,9 @@ var__main_p = ((string[])var__main_uj)[var__main_i];
 while (true) {
 if  (var__main_q=="0" || var__main_q=="1" || var__main_q=="2" || var__main_q=="3" || var__main_q=="4" || var__main_q=="5" || var__main_q=="6" || var__main_q=="7" || var__main_q=="8" || var__main_q=="9" || var__main_q=="10" || var__main_q=="11" || var__main_q=="12" || var__main_q=="13" || var__main_q=="14" || var__main_q=="15" || var__main_q=="16" || var__main_q=="17" || var__main_q=="18" || var__main_q=="19" || var__main_q=="20" || var__main_q=="340" || var__main_q=="341" || var__main_q=="342" || var__main_q=="343" || var__main_q=="344" || var__main_q=="345" || var__main_q=="346" || var__main_q=="347" || var__main_q=="348" || var__main_q=="349" || var__main_q=="350" || var__main_q=="351" || var__main_q=="352" || var__main_q=="353" || var__main_q=="354" || var__main_q=="355" || var__main_q=="356" || var__main_q=="357" || var__main_q=="358" || var__main_q=="359" || var__main_q=="360") {
 var__main_v = ((string[])var__main_jx)[var__main_i];
-var__main_w=(120 + (var__main_v == null ? 0d : ParseOrZero(var__main_v)) * 66).ToString(cul);
+var__main_w=(120 + ParseOrZero(var__main_v) * 66).ToString(cul);
 var__main_z = ((string[])var__main_jy)[var__main_i];
-var__main_m=(89 - (var__main_z == null ? 0d : ParseOrZero(var__main_z)) * 66).ToString(cul);
+var__main_m=(89 - ParseOrZero(var__main_z) * 66).ToString(cul);
 __main_frmgmmap.circle (__main_frmgmmap.graphics, (int)ParseOrZero(var__main_w), (int)ParseOrZero(var__main_m), 2, Color.FromArgb(-1), true);
 var__main_n = ((string[,])var__main_mparam)[var__main_i, 0];
 __main_frmgmmap.drawString (__main_frmgmmap.graphics, var__main_n == null ? "" : var__main_n, 8, (int)(ParseOrZero(var__main_w) - 5), (int)(ParseOrZero(var__main_m) + 5), 400, 400, Color.FromArgb(-1));

@@ -134,6 +134,11 @@ namespace Dbasic
 				return lSide == rSide;
 		}
 
+		/// <summary>A number written in the invariant culture; "" and null are 0</summary>
+		private static double ParseOrZero(string value) {
+			return (value == null || value == "") ? 0d : double.Parse(value, cul);
+		}
+
 		/// <summary>Handles exceptions raised in the sub of 'subName'</summary>
 		public bool ShowError(Exception ex, string subName) {
 
