@@ -8,20 +8,7 @@ namespace Dbasic
 		private string __main_jupiterephem(string var__main_x)
 		{
 			
-			string a="";
-			string b="";
-			string c="";
-			string d="";
-			string e="";
-			string g="";
-			string i="";
-			string j="";
-			string k="";
-			string l="";
-			string m="";
-			string n="";
-			string o="";
-			string p="";
+			string var__main_maxelevation="";
 			
 			string result;
 			try
@@ -38,15 +25,15 @@ namespace Dbasic
 				__main_riseset(var__main_raz, var__main_dez, "0", "50");
 				if ((var__main_gb == "" ? 0d : double.Parse(var__main_gb, cul)) > 0d)
 				{
-					p = (90d - (var__main_gb == "" ? 0d : double.Parse(var__main_gb, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)) + (var__main_dez == "" ? 0d : double.Parse(var__main_dez, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))).ToString(cul);
+					var__main_maxelevation = (90d - (var__main_gb == "" ? 0d : double.Parse(var__main_gb, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)) + (var__main_dez == "" ? 0d : double.Parse(var__main_dez, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))).ToString(cul);
 				}
 				else
 				{
-					p = ((var__main_gb == "" ? 0d : double.Parse(var__main_gb, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)) - (var__main_dez == "" ? 0d : double.Parse(var__main_dez, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)) + 90d).ToString(cul);
+					var__main_maxelevation = ((var__main_gb == "" ? 0d : double.Parse(var__main_gb, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)) - (var__main_dez == "" ? 0d : double.Parse(var__main_dez, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)) + 90d).ToString(cul);
 				}
-				if ((p == "" ? 0d : double.Parse(p, cul)) > 90d)
+				if ((var__main_maxelevation == "" ? 0d : double.Parse(var__main_maxelevation, cul)) > 90d)
 				{
-					p = (180d - (p == "" ? 0d : double.Parse(p, cul))).ToString(cul);
+					var__main_maxelevation = (180d - (var__main_maxelevation == "" ? 0d : double.Parse(var__main_maxelevation, cul))).ToString(cul);
 				}
 				
 				__main_lv2.Visible = bool.Parse("false".ToLower(cul));
@@ -78,37 +65,37 @@ namespace Dbasic
 				((string[])var__main_data)[1] = __main_degreede(((var__main_dez == "" ? 0d : double.Parse(var__main_dez, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))).ToString(cul));
 				__main_lv1.AddRow(((string[])var__main_data));
 				((string[])var__main_data)[0] = "Visual magnitude";
-				((string[])var__main_data)[1] = (j = "N2".ToLower(cul))[0] != 'd' ? (var__main_mv == "" ? 0d : double.Parse(var__main_mv, cul)).ToString(j, cul) : ((int)(var__main_mv == "" ? 0d : double.Parse(var__main_mv, cul))).ToString(j, cul);
+				((string[])var__main_data)[1] = (var__main_mv == "" ? 0d : double.Parse(var__main_mv, cul)).ToString("n2", cul);
 				__main_lv1.AddRow(((string[])var__main_data));
 				((string[])var__main_data)[0] = "Apparent size";
-				((string[])var__main_data)[1] = ((i = "N1".ToLower(cul))[0] != 'd' ? (var__main_sd == "" ? 0d : double.Parse(var__main_sd, cul)).ToString(i, cul) : ((int)(var__main_sd == "" ? 0d : double.Parse(var__main_sd, cul))).ToString(i, cul)) + '"'.ToString(cul);
+				((string[])var__main_data)[1] = ((var__main_sd == "" ? 0d : double.Parse(var__main_sd, cul)).ToString("n1", cul)) + '"'.ToString(cul);
 				__main_lv1.AddRow(((string[])var__main_data));
 				((string[])var__main_data)[0] = "Heliocentric longitude";
-				((string[])var__main_data)[1] = ((l = "N2".ToLower(cul))[0] != 'd' ? ((var__main_l_p == "" ? 0d : double.Parse(var__main_l_p, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))).ToString(l, cul) : ((int)((var__main_l_p == "" ? 0d : double.Parse(var__main_l_p, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)))).ToString(l, cul)) + '°'.ToString(cul);
+				((string[])var__main_data)[1] = (((var__main_l_p == "" ? 0d : double.Parse(var__main_l_p, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))).ToString("n2", cul)) + '°'.ToString(cul);
 				__main_lv1.AddRow(((string[])var__main_data));
 				((string[])var__main_data)[0] = "Distance to Earth";
-				((string[])var__main_data)[1] = ((c = "N5".ToLower(cul))[0] != 'd' ? (var__main_re == "" ? 0d : double.Parse(var__main_re, cul)).ToString(c, cul) : ((int)(var__main_re == "" ? 0d : double.Parse(var__main_re, cul))).ToString(c, cul)) + " AU";
+				((string[])var__main_data)[1] = ((var__main_re == "" ? 0d : double.Parse(var__main_re, cul)).ToString("n5", cul)) + " AU";
 				__main_lv1.AddRow(((string[])var__main_data));
 				((string[])var__main_data)[0] = "Distance to Sun";
-				((string[])var__main_data)[1] = ((b = "N5".ToLower(cul))[0] != 'd' ? (var__main_r_p == "" ? 0d : double.Parse(var__main_r_p, cul)).ToString(b, cul) : ((int)(var__main_r_p == "" ? 0d : double.Parse(var__main_r_p, cul))).ToString(b, cul)) + " AU";
+				((string[])var__main_data)[1] = ((var__main_r_p == "" ? 0d : double.Parse(var__main_r_p, cul)).ToString("n5", cul)) + " AU";
 				__main_lv1.AddRow(((string[])var__main_data));
 				((string[])var__main_data)[0] = "Light time to Earth";
 				((string[])var__main_data)[1] = __main_degreetimehhmm(((var__main_re == "" ? 0d : double.Parse(var__main_re, cul)) / 173.14463348442 * (var__main_pi2 == "" ? 0d : double.Parse(var__main_pi2, cul))).ToString(cul));
 				__main_lv1.AddRow(((string[])var__main_data));
 				((string[])var__main_data)[0] = "Phase";
-				((string[])var__main_data)[1] = ((n = "N2".ToLower(cul))[0] != 'd' ? ((var__main_ph == "" ? 0d : double.Parse(var__main_ph, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))).ToString(n, cul) : ((int)((var__main_ph == "" ? 0d : double.Parse(var__main_ph, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)))).ToString(n, cul)) + '°'.ToString(cul);
+				((string[])var__main_data)[1] = (((var__main_ph == "" ? 0d : double.Parse(var__main_ph, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))).ToString("n2", cul)) + '°'.ToString(cul);
 				__main_lv1.AddRow(((string[])var__main_data));
 				((string[])var__main_data)[0] = "Elongation";
-				((string[])var__main_data)[1] = ((m = "N2".ToLower(cul))[0] != 'd' ? ((var__main_el == "" ? 0d : double.Parse(var__main_el, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))).ToString(m, cul) : ((int)((var__main_el == "" ? 0d : double.Parse(var__main_el, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)))).ToString(m, cul)) + '°'.ToString(cul);
+				((string[])var__main_data)[1] = (((var__main_el == "" ? 0d : double.Parse(var__main_el, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))).ToString("n2", cul)) + '°'.ToString(cul);
 				__main_lv1.AddRow(((string[])var__main_data));
 				((string[])var__main_data)[0] = "Rotation axis";
-				((string[])var__main_data)[1] = ((d = "N2".ToLower(cul))[0] != 'd' ? ((var__main_rot == "" ? 0d : double.Parse(var__main_rot, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))).ToString(d, cul) : ((int)((var__main_rot == "" ? 0d : double.Parse(var__main_rot, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)))).ToString(d, cul)) + '°'.ToString(cul);
+				((string[])var__main_data)[1] = (((var__main_rot == "" ? 0d : double.Parse(var__main_rot, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))).ToString("n2", cul)) + '°'.ToString(cul);
 				__main_lv1.AddRow(((string[])var__main_data));
 				((string[])var__main_data)[0] = "Central meridian";
-				((string[])var__main_data)[1] = ((k = "N2".ToLower(cul))[0] != 'd' ? ((var__main_cm == "" ? 0d : double.Parse(var__main_cm, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))).ToString(k, cul) : ((int)((var__main_cm == "" ? 0d : double.Parse(var__main_cm, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)))).ToString(k, cul)) + '°'.ToString(cul);
+				((string[])var__main_data)[1] = (((var__main_cm == "" ? 0d : double.Parse(var__main_cm, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))).ToString("n2", cul)) + '°'.ToString(cul);
 				__main_lv1.AddRow(((string[])var__main_data));
 				((string[])var__main_data)[0] = "Central latitude";
-				((string[])var__main_data)[1] = ((o = "N2".ToLower(cul))[0] != 'd' ? ((var__main_pde == "" ? 0d : double.Parse(var__main_pde, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))).ToString(o, cul) : ((int)((var__main_pde == "" ? 0d : double.Parse(var__main_pde, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)))).ToString(o, cul)) + '°'.ToString(cul);
+				((string[])var__main_data)[1] = (((var__main_pde == "" ? 0d : double.Parse(var__main_pde, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))).ToString("n2", cul)) + '°'.ToString(cul);
 				__main_lv1.AddRow(((string[])var__main_data));
 				((string[])var__main_data)[0] = "Rise";
 				((string[])var__main_data)[1] = __main_hours2hhmm(var__main_lrt);
@@ -117,13 +104,13 @@ namespace Dbasic
 				((string[])var__main_data)[1] = __main_hours2hhmm(var__main_lst);
 				__main_lv1.AddRow(((string[])var__main_data));
 				((string[])var__main_data)[0] = "Azimuth";
-				((string[])var__main_data)[1] = ((g = "N2".ToLower(cul))[0] != 'd' ? ((var__main_az == "" ? 0d : double.Parse(var__main_az, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))).ToString(g, cul) : ((int)((var__main_az == "" ? 0d : double.Parse(var__main_az, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)))).ToString(g, cul)) + '°'.ToString(cul);
+				((string[])var__main_data)[1] = (((var__main_az == "" ? 0d : double.Parse(var__main_az, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))).ToString("n2", cul)) + '°'.ToString(cul);
 				__main_lv1.AddRow(((string[])var__main_data));
 				((string[])var__main_data)[0] = "Altitude";
-				((string[])var__main_data)[1] = ((e = "N2".ToLower(cul))[0] != 'd' ? ((var__main_ho == "" ? 0d : double.Parse(var__main_ho, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))).ToString(e, cul) : ((int)((var__main_ho == "" ? 0d : double.Parse(var__main_ho, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul)))).ToString(e, cul)) + '°'.ToString(cul);
+				((string[])var__main_data)[1] = (((var__main_ho == "" ? 0d : double.Parse(var__main_ho, cul)) * (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))).ToString("n2", cul)) + '°'.ToString(cul);
 				__main_lv1.AddRow(((string[])var__main_data));
 				((string[])var__main_data)[0] = "Maximum elevation";
-				((string[])var__main_data)[1] = ((a = "N2".ToLower(cul))[0] != 'd' ? (p == "" ? 0d : double.Parse(p, cul)).ToString(a, cul) : ((int)(p == "" ? 0d : double.Parse(p, cul))).ToString(a, cul)) + '°'.ToString(cul);
+				((string[])var__main_data)[1] = ((var__main_maxelevation == "" ? 0d : double.Parse(var__main_maxelevation, cul)).ToString("n2", cul)) + '°'.ToString(cul);
 				__main_lv1.AddRow(((string[])var__main_data));
 				result = "";
 			}
@@ -192,15 +179,15 @@ namespace Dbasic
 		private string __main_nextgrstransit(string var__main_c)
 		{
 			
-			string a="";
+			string var__main_delta="";
 			
 			string result;
 			try
 			{
 				
-				a = __main_ang(((var__main_grs == "" ? 0d : double.Parse(var__main_grs, cul)) - (var__main_c == "" ? 0d : double.Parse(var__main_c, cul))).ToString(cul));
-				a = (System.Math.Abs(a == "" ? 0d : double.Parse(a, cul)) * 0.413538021).ToString(cul);
-				result = __main_hours2hhmm(((a == "" ? 0d : double.Parse(a, cul)) / 15d).ToString(cul));
+				var__main_delta = __main_ang(((var__main_grs == "" ? 0d : double.Parse(var__main_grs, cul)) - (var__main_c == "" ? 0d : double.Parse(var__main_c, cul))).ToString(cul));
+				var__main_delta = (System.Math.Abs(var__main_delta == "" ? 0d : double.Parse(var__main_delta, cul)) * 0.413538021).ToString(cul);
+				result = __main_hours2hhmm(((var__main_delta == "" ? 0d : double.Parse(var__main_delta, cul)) / 15d).ToString(cul));
 			}
 			catch (Exception ex)
 			{
