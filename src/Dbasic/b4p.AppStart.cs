@@ -119,10 +119,10 @@ namespace Dbasic {
                 }
                 __main_lv2.FullRowSelect = true;
                 __main_frmgalilean.show();
-                ((System.Windows.Forms.ListControl)__main_cmbgmew).SelectedIndex = 0;
-                ((System.Windows.Forms.ListControl)__main_cmbgmns).SelectedIndex = 0;
-                ((System.Windows.Forms.ListControl)__main_cmbgmincrement).SelectedIndex = 0;
-                ((System.Windows.Forms.ListControl)__main_cmbgminterval).SelectedIndex = 0;
+                __main_cmbgmew.SelectedIndex = 0;
+                __main_cmbgmns.SelectedIndex = 0;
+                __main_cmbgmincrement.SelectedIndex = 0;
+                __main_cmbgminterval.SelectedIndex = 0;
                 string iniPath = System.IO.Path.Combine(b4pdir, "mokusei.ini");
                 if (System.IO.File.Exists(iniPath)) {
                     htStreams.Add("_main_c1", new CStreamReader(iniPath, System.Text.Encoding.UTF8));
@@ -136,7 +136,7 @@ namespace Dbasic {
                     string[] loc = content.Split(",".ToCharArray());
                     var__main_loc = loc;
                     string value = loc[0];
-                    ((System.Windows.Forms.ListControl)__main_cmbgmew).SelectedIndex = (int)(value == null ? 0d : double.Parse(value == "" ? "0" : value, cul));
+                    __main_cmbgmew.SelectedIndex = (int)(value == null ? 0d : double.Parse(value == "" ? "0" : value, cul));
                     value = loc[1];
                     __main_numlondeg.Value = (decimal)(int)(value == null ? 0d : double.Parse(value == "" ? "0" : value, cul));
                     value = loc[2];
@@ -144,7 +144,7 @@ namespace Dbasic {
                     value = loc[3];
                     __main_numlonsec.Value = (decimal)(int)(value == null ? 0d : double.Parse(value == "" ? "0" : value, cul));
                     value = loc[4];
-                    ((System.Windows.Forms.ListControl)__main_cmbgmns).SelectedIndex = (int)(value == null ? 0d : double.Parse(value == "" ? "0" : value, cul));
+                    __main_cmbgmns.SelectedIndex = (int)(value == null ? 0d : double.Parse(value == "" ? "0" : value, cul));
                     value = loc[5];
                     __main_numlatdeg.Value = (decimal)(int)(value == null ? 0d : double.Parse(value == "" ? "0" : value, cul));
                     value = loc[6];
@@ -152,17 +152,17 @@ namespace Dbasic {
                     value = loc[7];
                     __main_numlatsec.Value = (decimal)(int)(value == null ? 0d : double.Parse(value == "" ? "0" : value, cul));
                     value = loc[8];
-                    ((System.Windows.Forms.Control)__main_txtzt).Text = value == null ? "" : value;
+                    __main_txtzt.Text = value == null ? "" : value;
                     value = loc[9];
                     __main_numsv.Value = (decimal)(int)(value == null ? 0d : double.Parse(value == "" ? "0" : value, cul));
                     value = loc[10];
-                    ((System.Windows.Forms.ListControl)__main_cmbgmincrement).SelectedIndex = (int)(value == null ? 0d : double.Parse(value == "" ? "0" : value, cul));
+                    __main_cmbgmincrement.SelectedIndex = (int)(value == null ? 0d : double.Parse(value == "" ? "0" : value, cul));
                     value = loc[11];
-                    ((System.Windows.Forms.ListControl)__main_cmbgminterval).SelectedIndex = (int)(value == null ? 0d : double.Parse(value == "" ? "0" : value, cul));
+                    __main_cmbgminterval.SelectedIndex = (int)(value == null ? 0d : double.Parse(value == "" ? "0" : value, cul));
                     value = loc[12];
                     __main_numgmgrs.Value = (decimal)(int)(value == null ? 0d : double.Parse(value == "" ? "0" : value, cul));
                 } else {
-                    ((System.Windows.Forms.Control)__main_txtzt).Text = __main_gettimezone();
+                    __main_txtzt.Text = __main_gettimezone();
                 }
                 __main_computelocation();
                 if (cPPC == "true") {
@@ -213,7 +213,7 @@ namespace Dbasic {
                     CEnhancedObject.htShemotAzamim.Add(__main_bin, "__main_bin");
                 }
                 for (int image = 0; image <= 9; image++) {
-                    __main_imagelist3.Add((object)this.Other.GetBitmapFromString(__main_bin.RetrieveImage()));
+                    __main_imagelist3.Add(this.Other.GetBitmapFromString(__main_bin.RetrieveImage()));
                 }
                 if (htStreams.Contains("_main_p1")) {
                     ((IStream)htStreams["_main_p1"]).Close();
@@ -228,7 +228,7 @@ namespace Dbasic {
                     CEnhancedObject.htShemotAzamim.Add(__main_bin, "__main_bin");
                 }
                 for (int image = 0; image <= 35; image++) {
-                    __main_imagelist4.Add((object)this.Other.GetBitmapFromString(__main_bin.RetrieveImage()));
+                    __main_imagelist4.Add(this.Other.GetBitmapFromString(__main_bin.RetrieveImage()));
                 }
                 if (htStreams.Contains("_main_p1")) {
                     ((IStream)htStreams["_main_p1"]).Close();
@@ -313,7 +313,7 @@ namespace Dbasic {
         }
         private string __main_buttgmref_click() {
             try {
-                ((System.Windows.Forms.Control)__main_laboptic).Left = __main_buttgmref.Left;
+                __main_laboptic.Left = __main_buttgmref.Left;
                 var__main_orient = "3";
                 __main_plotmoonorbits(var__main_x0, var__main_y0);
                 return "";

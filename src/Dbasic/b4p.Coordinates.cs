@@ -6,7 +6,7 @@ namespace Dbasic
         {
         private string __main_buttgmbin_click()
             {try{
-            ((Control)__main_laboptic).Left= (int)((double)__main_buttgmbin.Left);
+            __main_laboptic.Left= __main_buttgmbin.Left;
             var__main_orient= "1";
             __main_plotmoonorbits(var__main_x0, var__main_y0);
             return "";
@@ -120,7 +120,7 @@ namespace Dbasic
                 var_str= var_str+" X positive to West, negative to East\r\n";
                 var_str= var_str+" Y positive to North, negative to South\r\n\r\n";
                 var_str= var_str+" Unit: Jupiter equatorial radii";
-                ((Control)__main_txtgminfo).Text= ""+var_str;
+                __main_txtgminfo.Text= var_str;
                 functionReturnValue = "";
                 return functionReturnValue;
             }catch(Exception __ex__){ShowError(__ex__, "__main_rectangulardata");return "";}

@@ -53,7 +53,7 @@ namespace Dbasic
 				__main_juliandate(__main_dtpick.Value.ToString(cul));
 				
 				if(__main_chkgmconfirm.Checked.ToString(cul).ToLower(cul)=="true"){
-					if((ret=((int)(System.Windows.Forms.MessageBox.Show(new DateTime((long)__main_dtpick.Value).ToString(dateFormat,  cul)+"\r\n"+new DateTime((long)__main_dtpick.Value).ToString(timeFormat,  cul)+"\r\nTime zone: "+var__main_zt+"\r\nDST: "+var__main_sv+"\r\nJD "+var__main_jd+"\r\n\r\nAnimation\r\nIncrement: "+((var__main_interval==""?0d:double.Parse(var__main_interval,  cul))/864000000000d*24d).ToString(cul)+" hours\r\nInterval: "+(__main_timer1.Interval/1000d).ToString(cul)+" sec", " Selection", (System.Windows.Forms.MessageBoxButtons)(System.Windows.Forms.MessageBoxButtons.OKCancel), (System.Windows.Forms.MessageBoxIcon)(System.Windows.Forms.MessageBoxIcon.Asterisk), 0))).ToString(cul))=="2"){
+					if(System.Windows.Forms.MessageBox.Show(new DateTime(__main_dtpick.Value).ToString(dateFormat,  cul)+"\r\n"+new DateTime(__main_dtpick.Value).ToString(timeFormat,  cul)+"\r\nTime zone: "+var__main_zt+"\r\nDST: "+var__main_sv+"\r\nJD "+var__main_jd+"\r\n\r\nAnimation\r\nIncrement: "+((var__main_interval==""?0d:double.Parse(var__main_interval,  cul))/TimeSpan.TicksPerDay*24d).ToString(cul)+" hours\r\nInterval: "+(__main_timer1.Interval/1000d).ToString(cul)+" sec", " Selection", System.Windows.Forms.MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Asterisk, System.Windows.Forms.MessageBoxDefaultButton.Button1)==System.Windows.Forms.DialogResult.Cancel){
 						__main_frmgmset.cancelClose=true;
 						return "";
 					}
@@ -83,7 +83,7 @@ namespace Dbasic
 				__main_juliandate(((DateTime.Now.Ticks)-(DateTime.Now.Ticks)%864000000000d-12960000000000d).ToString(cul));
 				var__main_pd=var__main_jd;
 				__main_lv2.Clear();
-				__main_lv2.SetRowColor(System.Drawing.Color.FromArgb((int)(System.Drawing.Color.FromArgb(220,220,220).ToArgb())), System.Drawing.Color.FromArgb(-1));
+				__main_lv2.SetRowColor(System.Drawing.Color.FromArgb(220,220,220), System.Drawing.Color.FromArgb(-1));
 				__main_lv2.AddColumn("Day",50,0, bool.Parse("false".ToLower(cul)));
 				__main_lv2.AddColumn("RA",80,1, bool.Parse("false".ToLower(cul)));
 				__main_lv2.AddColumn("Dec",80,1, bool.Parse("false".ToLower(cul)));
@@ -197,7 +197,7 @@ namespace Dbasic
 					__main_monthlyephemerides();
 				}else{
 					__main_labephem.Text=" Current Ephemerides [LT]";
-					__main_lv1.SetRowColor(System.Drawing.Color.FromArgb((int)(System.Drawing.Color.FromArgb(180,230,250).ToArgb())), System.Drawing.Color.FromArgb(-1));
+					__main_lv1.SetRowColor(System.Drawing.Color.FromArgb(180,230,250), System.Drawing.Color.FromArgb(-1));
 					__main_jupiterephem((DateTime.Now.Ticks).ToString(cul));
 				}
 				
@@ -284,14 +284,14 @@ namespace Dbasic
 			string ret="";
 			try{
 				if((__main_lv2.SelectedRow<0)){
-					((int)(System.Windows.Forms.MessageBox.Show("No date selected", " Error", (System.Windows.Forms.MessageBoxButtons)(System.Windows.Forms.MessageBoxButtons.OK), (System.Windows.Forms.MessageBoxIcon)(System.Windows.Forms.MessageBoxIcon.Hand), 0))).ToString(cul);
+					System.Windows.Forms.MessageBox.Show("No date selected", " Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 					
 					ret="";
 					return ret;
 				}
 				__main_mnuupdateephem.Enabled=bool.Parse("false".ToLower(cul));
 				__main_labephem.Text=" "+__main_jddatetime((unchecked((var__main_pd==""?0d:double.Parse(var__main_pd,  cul))+__main_lv2.SelectedRow+(var__main_deltat==""?0d:double.Parse(var__main_deltat,  cul)))).ToString(cul), "1")+"[LT]";
-				__main_lv1.SetRowColor(System.Drawing.Color.FromArgb((int)(System.Drawing.Color.FromArgb(220,220,220).ToArgb())), System.Drawing.Color.FromArgb(-1));
+				__main_lv1.SetRowColor(System.Drawing.Color.FromArgb(220,220,220), System.Drawing.Color.FromArgb(-1));
 				__main_jupiterephem(((DateTime.Now.Ticks)-(DateTime.Now.Ticks)%864000000000d-12960000000000d+__main_lv2.SelectedRow*(864000000000d)).ToString(cul));
 				var__main_mode="detail";
 				__main_mnuephemcurrent.Enabled=bool.Parse("true".ToLower(cul));
@@ -316,7 +316,7 @@ namespace Dbasic
 				
 				while(true){
 					if((var__dBasicSwitch=="month")){
-						var__main_filename=b4pdir+"\\month"+new DateTime((long)DateTime.Now.Ticks).Year.ToString(cul)+new DateTime((long)DateTime.Now.Ticks).Month.ToString(cul)+new DateTime((long)DateTime.Now.Ticks).Day.ToString(cul)+".csv";
+						var__main_filename=b4pdir+"\\month"+DateTime.Now.Year.ToString(cul)+DateTime.Now.Month.ToString(cul)+DateTime.Now.Day.ToString(cul)+".csv";
 						__main_lv2.SaveCSV(var__main_filename,",".ToCharArray()[0], bool.Parse("true".ToLower(cul)));
 						var__main_break=true;
 						break;
@@ -328,7 +328,7 @@ namespace Dbasic
 						break;
 					}
 					if((var__dBasicSwitch=="detail")){
-						var__main_filename=b4pdir+"\\"+__main_lv2.Cellget("day",(int)(__main_lv2.SelectedRow));
+						var__main_filename=b4pdir+"\\"+__main_lv2.Cellget("day",__main_lv2.SelectedRow);
 						var__main_filename=var__main_filename.Replace("/","-")+".csv";
 						__main_lv1.SaveCSV(var__main_filename,",".ToCharArray()[0], bool.Parse("true".ToLower(cul)));
 						var__main_break=true;
@@ -339,7 +339,7 @@ namespace Dbasic
 					}
 					var__dBasicSwitch="0";
 				}
-				((int)(System.Windows.Forms.MessageBox.Show("Saved as\r\n"+var__main_filename, " Data saved for Excel", (System.Windows.Forms.MessageBoxButtons)(System.Windows.Forms.MessageBoxButtons.OK), (System.Windows.Forms.MessageBoxIcon)(System.Windows.Forms.MessageBoxIcon.Asterisk), 0))).ToString(cul);
+				System.Windows.Forms.MessageBox.Show("Saved as\r\n"+var__main_filename, " Data saved for Excel", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 				
 				ret="";
 				return ret;
@@ -351,7 +351,7 @@ namespace Dbasic
 		private string __main_buttprev_click()
 		{
 			try{
-				__main_labanime.Left=(int)(__main_buttprev.Left);
+				__main_labanime.Left=__main_buttprev.Left;
 				var__main_interval=(0-Math.Abs(var__main_interval==""?0d:double.Parse(var__main_interval,  cul))).ToString(cul);
 				__main_timer1.Enabled=bool.Parse("true".ToLower(cul));
 				return "";

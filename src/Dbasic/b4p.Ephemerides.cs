@@ -160,7 +160,7 @@ namespace Dbasic
 			try
 			{
 				
-				__main_labanime.Left = (int)(__main_buttstop.Left);
+				__main_labanime.Left = __main_buttstop.Left;
 				__main_timer1.Enabled = bool.Parse("false".ToLower(cul));
 				var__main_stepdate = System.DateTime.Now.Ticks.ToString(cul);
 				__main_juliandate(System.DateTime.Now.Ticks.ToString(cul));

@@ -273,7 +273,7 @@ private string __main_gettimezone()
 string _zone= "";//ignore
 try {
  timeFormat = ("zzz".Replace("M","m").Replace("S","s").Replace("T","t"));
- var__main_zt = new DateTime((long)(double)System.DateTime.Now.Ticks)
+ var__main_zt = new DateTime(System.DateTime.Now.Ticks)
 .ToString(timeFormat,cul).Replace(":",".");
  timeFormat = ("HH:mm:ss".Replace("M","m").Replace("S","s").Replace("T","t"));
  _zone = (var__main_zt);return _zone;

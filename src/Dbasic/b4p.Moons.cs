@@ -12,7 +12,7 @@ namespace Dbasic {
             string var__main_mm = "";
             string var__main_rval = "";
             try {
-                var__main_hh = (Math.Floor((double)ParseOrZero(var__main_x))).ToString(cul);
+                var__main_hh = (Math.Floor(ParseOrZero(var__main_x))).ToString(cul);
                 var__main_sec = (((ParseOrZero(var__main_x) - ParseOrZero(var__main_hh)) * 59.9999)).ToString(cul);
                 var__main_rval = ((int)ParseOrZero(var__main_hh)).ToString("D2".ToLower(cul), cul);
                 var__main_mm = ((int)ParseOrZero(var__main_sec)).ToString("D2".ToLower(cul), cul);
@@ -138,7 +138,7 @@ namespace Dbasic {
 
         private string __main_pai(string var__main_x) {
             try {
-                return ((ParseOrZero(var__main_x) - Math.Floor((double)(ParseOrZero(var__main_x) / ParseOrZero(var__main_pi2))) * ParseOrZero(var__main_pi2))).ToString(cul);
+                return ((ParseOrZero(var__main_x) - Math.Floor((ParseOrZero(var__main_x) / ParseOrZero(var__main_pi2))) * ParseOrZero(var__main_pi2))).ToString(cul);
             }
             catch (Exception e) {
                 ShowError(e, "__main_pai");
@@ -148,7 +148,7 @@ namespace Dbasic {
 
         private string __main_buttnext_click() {
             try {
-                __main_labanime.Left = (int)(double)__main_buttnext.Left;
+                __main_labanime.Left = __main_buttnext.Left;
                 var__main_interval = (Math.Abs(ParseOrZero(var__main_interval))).ToString(cul);
                 __main_timer1.Enabled = bool.Parse("true".ToLower(cul));
                 return "";
@@ -179,7 +179,7 @@ namespace Dbasic {
 
         private string __main_buttpause_click() {
             try {
-                __main_labanime.Left = (int)(double)__main_buttpause.Left;
+                __main_labanime.Left = __main_buttpause.Left;
                 __main_timer1.Enabled = bool.Parse("false".ToLower(cul));
                 return "";
             }
@@ -198,9 +198,9 @@ namespace Dbasic {
             string[] dummy;
             try {
                 var__main_re = ((ParseOrZero(var__main_x) / 15.0)).ToString(cul);
-                var__main_hh = (Math.Floor((double)ParseOrZero(var__main_re))).ToString(cul);
+                var__main_hh = (Math.Floor(ParseOrZero(var__main_re))).ToString(cul);
                 var__main_sec = (((ParseOrZero(var__main_re) - ParseOrZero(var__main_hh)) * 59.9999)).ToString(cul);
-                var__main_mm = ((((ParseOrZero(var__main_sec) - Math.Floor((double)ParseOrZero(var__main_sec)))) * 59.9999)).ToString(cul);
+                var__main_mm = ((((ParseOrZero(var__main_sec) - Math.Floor(ParseOrZero(var__main_sec)))) * 59.9999)).ToString(cul);
                 dummy = new string[6] {"" + (((int)ParseOrZero(var__main_hh)).ToString("D2".ToLower(cul), cul)), "h", "" + (((int)ParseOrZero(var__main_sec)).ToString("D2".ToLower(cul), cul)), "m", "" + (((int)ParseOrZero(var__main_mm)).ToString("D2".ToLower(cul), cul)), "s"};
                 var__main_rval = string.Concat(dummy);
                 return var__main_rval;
@@ -213,7 +213,7 @@ namespace Dbasic {
 
         private string __main_ang(string var__main_x) {
             try {
-                return ((ParseOrZero(var__main_x) - Math.Floor((double)(ParseOrZero(var__main_x) / 360.0)) * 360.0)).ToString(cul);
+                return ((ParseOrZero(var__main_x) - Math.Floor((ParseOrZero(var__main_x) / 360.0)) * 360.0)).ToString(cul);
             }
             catch (Exception e) {
                 ShowError(e, "__main_ang");
@@ -223,7 +223,7 @@ namespace Dbasic {
 
         private string __main_hrs(string var__main_x) {
             try {
-                return ((ParseOrZero(var__main_x) - Math.Floor((double)(ParseOrZero(var__main_x) / 24.0)) * 24.0)).ToString(cul);
+                return ((ParseOrZero(var__main_x) - Math.Floor((ParseOrZero(var__main_x) / 24.0)) * 24.0)).ToString(cul);
             }
             catch (Exception e) {
                 ShowError(e, "__main_hrs");
@@ -245,7 +245,7 @@ namespace Dbasic {
 
         private string __main_buttgmnew_click() {
             try {
-                __main_laboptic.Left = (int)(double)__main_buttgmnew.Left;
+                __main_laboptic.Left = __main_buttgmnew.Left;
                 var__main_orient = "2";
                 __main_plotmoonorbits(var__main_x0, var__main_y0);
                 return "";

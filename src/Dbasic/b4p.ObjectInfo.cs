@@ -177,7 +177,7 @@ return "";
   ///</summary>
 private string __main_buttgmcas_click() {
 try {
-__main_laboptic.Left = (int)__main_buttgmcas.Left;
+__main_laboptic.Left = __main_buttgmcas.Left;
 var__main_orient = "4";
 __main_plotmoonorbits(var__main_x0, var__main_y0);
 return "";

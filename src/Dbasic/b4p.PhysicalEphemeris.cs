@@ -95,7 +95,7 @@ private string  __main_mnuephemcurrent_click()
 try {
 __main_labephem.Text=" Current Ephemerides [LT]";
 __main_frmgalileanephem.show();
-__main_lv1.SetRowColor(Color.FromArgb((int)Color.FromArgb(180, 230, 250).ToArgb()), Color.FromArgb(-1));
+__main_lv1.SetRowColor(Color.FromArgb(180, 230, 250), Color.FromArgb(-1));
 __main_jupiterephem(DateTime.Now.Ticks.ToString(cul));
 __main_mnuephemcurrent.Enabled=bool.Parse("false".ToLower(cul));
 __main_mnuephemmonthly.Enabled=bool.Parse("true".ToLower(cul));
@@ -302,7 +302,7 @@ private string  __main_mnugmephem_click()
 try {
 __main_labephem.Text=" Current Ephemerides [LT]";
 __main_frmgalileanephem.show();
-__main_lv1.SetRowColor(Color.FromArgb((int)Color.FromArgb(180, 230, 250).ToArgb()), Color.FromArgb(-1));
+__main_lv1.SetRowColor(Color.FromArgb(180, 230, 250), Color.FromArgb(-1));
 __main_jupiterephem(DateTime.Now.Ticks.ToString(cul));
 __main_mnuupdateephem.Enabled=bool.Parse("true".ToLower(cul));
 return "";

@@ -43,7 +43,7 @@ __main_frmgmoverview.drawString (__main_frmgmoverview.graphics, __main_jddatetim
 __main_frmgmoverview.line (__main_frmgmoverview.graphics, 30, (int)ParseOrZero(var__main_tn), 235, (int)ParseOrZero(var__main_tn), Color.FromArgb(-8093052), false, false);
 __main_frmgmoverview.circle (__main_frmgmoverview.graphics, (int)(ParseOrZero(var__main_ti) + ParseOrZero(((string[])var__main_jx)[1]) * 3.5), (int)ParseOrZero(var__main_tn), (int)ParseOrZero(var__main_s), Color.FromArgb(-65536), true);
 __main_frmgmoverview.circle (__main_frmgmoverview.graphics, (int)(ParseOrZero(var__main_ti) + ParseOrZero(((string[])var__main_jx)[2]) * 3.5), (int)ParseOrZero(var__main_tn), (int)ParseOrZero(var__main_s), Color.FromArgb(-23040), true);
-__main_frmgmoverview.circle (__main_frmgmoverview.graphics, (int)(ParseOrZero(var__main_ti) + ParseOrZero(((string[])var__main_jx)[3]) * 3.5), (int)ParseOrZero(var__main_tn), (int)ParseOrZero(var__main_s), Color.FromArgb(Color.FromArgb(0, 255, 0).ToArgb()), true);
+__main_frmgmoverview.circle (__main_frmgmoverview.graphics, (int)(ParseOrZero(var__main_ti) + ParseOrZero(((string[])var__main_jx)[3]) * 3.5), (int)ParseOrZero(var__main_tn), (int)ParseOrZero(var__main_s), Color.FromArgb(0, 255, 0), true);
 __main_frmgmoverview.circle (__main_frmgmoverview.graphics, (int)(ParseOrZero(var__main_ti) + ParseOrZero(((string[])var__main_jx)[4]) * 3.5), (int)ParseOrZero(var__main_tn), (int)ParseOrZero(var__main_s), Color.FromArgb(-16711681), true);
 var__main_tn=((ParseOrZero(var__main_tn) + 10).ToString(cul));
 		var__main_jdp=double.Parse(var__main_jd, cul);
@@ -188,7 +188,7 @@ private string __main_cmbgmincrement_selectionchanged (string var__main_index,
 {
 string function_ret = null;
 try{
-var__main_interval=(3.6E+10 * ParseOrZero(var__main_value)).ToString(cul);
+var__main_interval=(TimeSpan.TicksPerHour * ParseOrZero(var__main_value)).ToString(cul);
 function_ret="";
 
 }catch(Exception main_error){

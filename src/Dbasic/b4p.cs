@@ -555,7 +555,7 @@ namespace Dbasic
 			try {
 				var__main_lnow = var__main_x;
 				var__main_mo = this.__main_ang( ((((new System.DateTime((long)(var__main_x == ""?0:double.Parse(var__main_x, cul)))).Hour - (Convert.ToDouble(var__main_zt == ""?0:double.Parse(var__main_zt, cul)) + Convert.ToDouble(var__main_sv == ""?0:double.Parse(var__main_sv, cul)))) + (new System.DateTime((long)(var__main_x == ""?0:double.Parse(var__main_x, cul)))).Minute / 60.0 + (new System.DateTime((long)(var__main_x == ""?0:double.Parse(var__main_x, cul)))).Second / 3600.0) * 15).ToString(cul) );
-				var__main_jd = ((var__main_x == ""?0:double.Parse(var__main_x, cul)) / 8.64E+11 + 1721425.5 - (Convert.ToDouble(var__main_zt == ""?0:double.Parse(var__main_zt, cul)) + Convert.ToDouble(var__main_sv == ""?0:double.Parse(var__main_sv, cul))) / 24).ToString(cul);
+				var__main_jd = ((var__main_x == ""?0:double.Parse(var__main_x, cul)) / TimeSpan.TicksPerDay + 1721425.5 - (Convert.ToDouble(var__main_zt == ""?0:double.Parse(var__main_zt, cul)) + Convert.ToDouble(var__main_sv == ""?0:double.Parse(var__main_sv, cul))) / 24).ToString(cul);
 				var__main_t = ((Convert.ToDouble(var__main_jd == ""?0:double.Parse(var__main_jd, cul)) - 2451545 + 0.00074074) / 36525).ToString(cul);
 				var__main_iq = (Math.Floor(Convert.ToDouble(var__main_jd == ""?0:double.Parse(var__main_jd, cul)) - 0.5) + 0.5).ToString(cul);
 				var__main_q = ((Convert.ToDouble(var__main_iq == ""?0:double.Parse(var__main_iq, cul)) - 2451545) / 36525).ToString(cul);
