@@ -10,22 +10,20 @@ public partial class b4p {
 private string __main_frmgalilean_mousedown(string var__main_x, string var__main_y) {
 try {
 string __main_phase_angle = "";
-string __main_dif2 = "";
 string __main_dif1 = "";
 string __main_moon_size = "";
-string __main_dif = "";
 string __main_dist = "";
-string __main_ang = "";
+string __main_angle = "";
 string __main_dif3 = "";
 string __main_dif4 = "";
 string __main_dif6 = "";
 string __main_dif7 = "";
-string __main_ang1 = "";
+string __main_magnitude = "";
 string __main_dif8 = "";
-string __main_dif9 = "";
+string __main_earth_dist = "";
 string __main_dif10 = "";
 string __main_dif11 = "";
-string __main_dif12 = "";
+string __main_size = "";
 string __main_diam_jup = "";
 string __main_text = "";
 string __main_index;
@@ -60,7 +58,6 @@ if (__main_dif1[0] == 'd') {
 else {
     __main_diam_jup = (Math.Sin(1 / ParseOrZero(__main_radii[__main_row]) * 2) * (var__main_rad=="" ? 0 : double.Parse(var__main_rad, cul))).ToString(__main_dif1, cul);
 }
-__main_dif = __main_diam_jup;
    
 __main_dif3 = "N2".ToLower(cul);
 
@@ -70,12 +67,11 @@ if (__main_dif3[0] == 'd') {
 else {
     __main_moon_size = (Math.Sin(ParseOrZero(__main_params[__main_row,2]) / ParseOrZero(__main_distances[__main_row])) * (var__main_rad=="" ? 0 : double.Parse(var__main_rad, cul)) * 60).ToString(__main_dif3, cul);
 }
-__main_dif2 = __main_moon_size;
 __main_text = " " + __main_params[__main_row,0] + "\r\n";
 __main_text = __main_text + " Diameter: " + __main_params[__main_row,2] + " km\r\n";
 __main_text = __main_text + " Period: " + __main_params[__main_row,3] + " d\r\n";
-__main_text = __main_text + " Moon size: " + __main_dif2 + "'\r\n";
-__main_text = __main_text + " Jupiter size: " + __main_dif + '°'.ToString(cul) + "\r\n";
+__main_text = __main_text + " Moon size: " + __main_moon_size + "'\r\n";
+__main_text = __main_text + " Jupiter size: " + __main_diam_jup + '°'.ToString(cul) + "\r\n";
    
 __main_dif4 = "F0".ToLower(cul);
 
@@ -90,12 +86,12 @@ __main_text = __main_text + " Dist: " + __main_dist + " km\r\n";
 __main_dif6 = "F1".ToLower(cul);
 
 if (__main_dif6[0] == 'd') {
-    __main_ang = ((int)(double.Parse(__main_pai(__main_angles[__main_row]==null ? "" : __main_angles[__main_row]), cul) * (var__main_rad=="" ? 0 : double.Parse(var__main_rad, cul)))).ToString(__main_dif6, cul);
+    __main_angle = ((int)(double.Parse(__main_pai(__main_angles[__main_row]==null ? "" : __main_angles[__main_row]), cul) * (var__main_rad=="" ? 0 : double.Parse(var__main_rad, cul)))).ToString(__main_dif6, cul);
 }
 else {
-    __main_ang = (double.Parse(__main_pai(__main_angles[__main_row]==null ? "" : __main_angles[__main_row]), cul) * (var__main_rad=="" ? 0 : double.Parse(var__main_rad, cul))).ToString(__main_dif6, cul);
+    __main_angle = (double.Parse(__main_pai(__main_angles[__main_row]==null ? "" : __main_angles[__main_row]), cul) * (var__main_rad=="" ? 0 : double.Parse(var__main_rad, cul))).ToString(__main_dif6, cul);
 }
-__main_text = __main_text + " Angle: " + __main_ang + '°'.ToString(cul);
+__main_text = __main_text + " Angle: " + __main_angle + '°'.ToString(cul);
 __main_labgmdata.Text = __main_text;
 __main_pangmdata.Visible = bool.Parse("true".ToLower(cul));
 return "";
@@ -120,12 +116,12 @@ __main_text = __main_text + " Diam: " + __main_planet[0,2] + " km\r\n";
 __main_dif11 = "N2".ToLower(cul);
 
 if (__main_dif11[0] == 'd') {
-    __main_dif12 = ((int)(var__main_sd=="" ? 0 : double.Parse(var__main_sd, cul))).ToString(__main_dif11, cul);
+    __main_size = ((int)(var__main_sd=="" ? 0 : double.Parse(var__main_sd, cul))).ToString(__main_dif11, cul);
 }
 else {
-    __main_dif12 = (var__main_sd=="" ? 0 : double.Parse(var__main_sd, cul)).ToString(__main_dif11, cul);
+    __main_size = (var__main_sd=="" ? 0 : double.Parse(var__main_sd, cul)).ToString(__main_dif11, cul);
 }
-__main_text = __main_text + " Size: " + __main_dif12 + '"'.ToString(cul) + "\r\n";
+__main_text = __main_text + " Size: " + __main_size + '"'.ToString(cul) + "\r\n";
    
 __main_dif10 = "N2".ToLower(cul);
 
@@ -140,22 +136,22 @@ __main_text = __main_text + " Phase: " + __main_phase_angle + '°'.ToString(cul)
 __main_dif8 = "N5".ToLower(cul);
 
 if (__main_dif8[0] == 'd') {
-    __main_dif9 = ((int)(var__main_re=="" ? 0 : double.Parse(var__main_re, cul))).ToString(__main_dif8, cul);
+    __main_earth_dist = ((int)(var__main_re=="" ? 0 : double.Parse(var__main_re, cul))).ToString(__main_dif8, cul);
 }
 else {
-    __main_dif9 = (var__main_re=="" ? 0 : double.Parse(var__main_re, cul)).ToString(__main_dif8, cul);
+    __main_earth_dist = (var__main_re=="" ? 0 : double.Parse(var__main_re, cul)).ToString(__main_dif8, cul);
 }
-__main_text = __main_text + " Dist: " + __main_dif9 + " AU\r\n";
+__main_text = __main_text + " Dist: " + __main_earth_dist + " AU\r\n";
    
 __main_dif7 = "N2".ToLower(cul);
 
 if (__main_dif7[0] == 'd') {
-    __main_ang1 = ((int)(var__main_mv=="" ? 0 : double.Parse(var__main_mv, cul))).ToString(__main_dif7, cul);
+    __main_magnitude = ((int)(var__main_mv=="" ? 0 : double.Parse(var__main_mv, cul))).ToString(__main_dif7, cul);
 }
 else {
-    __main_ang1 = (var__main_mv=="" ? 0 : double.Parse(var__main_mv, cul)).ToString(__main_dif7, cul);
+    __main_magnitude = (var__main_mv=="" ? 0 : double.Parse(var__main_mv, cul)).ToString(__main_dif7, cul);
 }
-__main_text = __main_text + " Magnitude: " + __main_ang1 + "\r\n";
+__main_text = __main_text + " Magnitude: " + __main_magnitude + "\r\n";
 __main_text = __main_text + " Light time: " + __main_degreetimehhmm(((var__main_re=="" ? 0 : double.Parse(var__main_re, cul)) / 173.14463348442 * (var__main_pi2=="" ? 0 : double.Parse(var__main_pi2, cul))).ToString(cul));
 __main_labgmdata.Text = __main_text;
 __main_pangmdata.Visible = bool.Parse("true".ToLower(cul));
