@@ -48,7 +48,6 @@ namespace Dbasic
 		}
 		private string __main_frmgmset_close()
 		{
-			string ret="";
 			try{
 				__main_juliandate(__main_dtpick.Value.ToString(cul));
 				
@@ -63,11 +62,10 @@ namespace Dbasic
 				__main_galilean();
 				__main_plotmoonorbits(var__main_x0,var__main_y0);
 				
-				ret="";
-				return ret;
+				return "";
 			}catch(Exception ex){ShowError(ex,"__main_frmgmset_close");
 				
-				return ret;
+				return "";
 			}
 		}
 		private string __main_monthlyephemerides()

@@ -14,8 +14,8 @@ namespace Dbasic {
             try {
                 var__main_hh = (Math.Floor(ParseOrZero(var__main_x))).ToString(cul);
                 var__main_sec = (((ParseOrZero(var__main_x) - ParseOrZero(var__main_hh)) * 59.9999)).ToString(cul);
-                var__main_rval = ((int)ParseOrZero(var__main_hh)).ToString("D2".ToLower(cul), cul);
-                var__main_mm = ((int)ParseOrZero(var__main_sec)).ToString("D2".ToLower(cul), cul);
+                var__main_rval = ((int)ParseOrZero(var__main_hh)).ToString("d2", cul);
+                var__main_mm = ((int)ParseOrZero(var__main_sec)).ToString("d2", cul);
                 return (var__main_rval + (":" + var__main_mm));
             }
             catch (Exception e) {
@@ -195,14 +195,12 @@ namespace Dbasic {
             string var__main_re = "";
             string var__main_sec = "";
             string var__main_rval = "";
-            string[] dummy;
             try {
                 var__main_re = ((ParseOrZero(var__main_x) / 15.0)).ToString(cul);
                 var__main_hh = (Math.Floor(ParseOrZero(var__main_re))).ToString(cul);
                 var__main_sec = (((ParseOrZero(var__main_re) - ParseOrZero(var__main_hh)) * 59.9999)).ToString(cul);
                 var__main_mm = ((((ParseOrZero(var__main_sec) - Math.Floor(ParseOrZero(var__main_sec)))) * 59.9999)).ToString(cul);
-                dummy = new string[6] {"" + (((int)ParseOrZero(var__main_hh)).ToString("D2".ToLower(cul), cul)), "h", "" + (((int)ParseOrZero(var__main_sec)).ToString("D2".ToLower(cul), cul)), "m", "" + (((int)ParseOrZero(var__main_mm)).ToString("D2".ToLower(cul), cul)), "s"};
-                var__main_rval = string.Concat(dummy);
+                var__main_rval = string.Concat(new string[6] {"" + (((int)ParseOrZero(var__main_hh)).ToString("d2", cul)), "h", "" + (((int)ParseOrZero(var__main_sec)).ToString("d2", cul)), "m", "" + (((int)ParseOrZero(var__main_mm)).ToString("d2", cul)), "s"});
                 return var__main_rval;
             }
             catch (Exception e) {
@@ -271,10 +269,8 @@ namespace Dbasic {
         private string __main_mnugmdss_click() {
             string var__main_myshellcmd = "";
             string var__main_yr2000 = "";
-            string dummy;
             try {
-                dummy = (DateTime.Now.Year + DateTime.Now.DayOfYear / 365.0).ToString("F3".ToLower(cul), cul);
-                var__main_yr2000 = dummy;
+                var__main_yr2000 = (DateTime.Now.Year + DateTime.Now.DayOfYear / 365.0).ToString("f3", cul);
                 var__main_myshellcmd = ("" + ("http://skyview.gsfc.nasa.gov/cgi-bin/images?Survey=DSS2IR&Equinox=" + (var__main_yr2000
                             + ("&Position=" + (((ParseOrZero(var__main_raz) * ParseOrZero(var__main_rad))).ToString(cul) + ("," + (((ParseOrZero(var__main_dez) * ParseOrZero(var__main_rad))).ToString(cul) + "&Resolver=SIMBAD&Return=GIF&Size=3&Pixels=240,240&Scaling=linear&Rotation=0&Projection=Tan&lut=Grays")))))));
                 Other.Shell(var__main_browser, var__main_myshellcmd);

@@ -112,21 +112,21 @@ namespace Dbasic
 				CEnhancedObject.AddRunTimeEvent(htControls[name],name, eventName, subName);
 		}
 
-		/// <summary>Handles set to zero as being equal</summary>
+		/// <summary>Treats "" and "0" as equal</summary>
 		public bool CompareEqual(String lSide, String rSide) {
 			if( lSide == "" && rSide == "0" || lSide == "0" && rSide == "" )
 				return true;
 			else
 				return lSide == rSide;
 		}
-		/// <summary>Touches set to zero in the left string as being equal</summary>
+		/// <summary>Treats "" on the left and "0" on the right as equal</summary>
 		public bool LCompareEqual(String lSide, String rSide) {
 			if( lSide == "" && rSide == "0" )
 				return true;
 			else
 				return lSide == rSide;
 		}
-		/// <summary>Touches set to zero in the right string as being equal</summary>
+		/// <summary>Treats "0" on the left and "" on the right as equal</summary>
 		public bool RCompareEqual(String lSide, String rSide) {
 			if( lSide == "0" && rSide == "" )
 				return true;
